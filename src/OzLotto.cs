@@ -34,7 +34,7 @@ namespace Lottery_C_Sharp
 		public const int COMBOS_LIMIT = 20;
 		public const int ALL_COMBOS_SIZE = 200000;
 		public const int ALL_COMBOS_LIMIT = 45;
-		public const int ALL_COMBOS_LIMIT_NUMS = 220000;
+		public const int ALL_COMBOS_LIMIT_NUMS = 260000;
 		public const int TASK_SLEEP = 50;
 		
 		public System.Windows.Forms.Form form1;
@@ -2179,6 +2179,7 @@ namespace Lottery_C_Sharp
 		public void combos_2()
 		{
 			do_combos_2 = true;
+			do_combos_3 = do_combos_4 = do_combos_5 = false;
 			MessageBox.Show("The program will now find the best combinations to pick from the numbers\r\n" + "rank averages (for numbers 1-45) with each set of numbers matching no\r\n" + "more than 4 numbers between sets of numbers. Fianlly, the results are\r\n" + "matched and sorted against the history of drawn numbers.\r\n\r\n" + "The speed of this operation depends on the speed of your computer.");
 			
 			combos_find2();
@@ -2235,8 +2236,8 @@ namespace Lottery_C_Sharp
 		} // end function combos_2
 		
 		/// <summary>
-		/// Builds every combination within ±2 of the average rank of each position, which gives 5^7
-		/// = 78125 rows. combosrankavg must lie in 3..43 so each index stays within 1..45 of
+		/// Builds every combination within ±2 of the average rank of each position, up to 5^7 = 78125
+		/// rows. combosrankavg must lie in 3..43 so each index stays within 1..45 of
 		/// sortnums.
 		/// </summary>
 		public void combos_find2()
@@ -2277,6 +2278,10 @@ namespace Lottery_C_Sharp
 								{
 									for (int n7 = temp[7] - num_offset; n7 <= temp[7] + num_offset; n7++)
 									{
+										// Neighbouring windows can share a rank, and a row taking one
+										// rank twice would hold one number twice.
+										if (new[] { n1, n2, n3, n4, n5, n6, n7 }.Distinct().Count() < 7)
+											continue;
 										combos_total++;
 										best_combos[combos_total, 1] = sortnums[n1, 1];
 										best_combos[combos_total, 2] = sortnums[n2, 1];
@@ -2298,6 +2303,7 @@ namespace Lottery_C_Sharp
 		public void combos_3()
 		{
 			do_combos_3 = true;
+			do_combos_2 = do_combos_4 = do_combos_5 = false;
 			MessageBox.Show("This method attempts to predict the next ranks of the sorted numbers 1-45.\r\n\r\n" + "Then the best combinations are picked from the sorted numbers of the predicted ranks.\r\n\r\n" + "The results are trimmed according to your input, then matched and sorted\r\n" + "against the total history of drawn numbers.\r\n\r\n" + "The speed of this operation depends on the speed of your computer.");
 			
 			combos_find3();
@@ -2351,7 +2357,7 @@ namespace Lottery_C_Sharp
 
 		/// <summary>
 		/// Predicts seven rank positions from the draw ranks and builds every combination within ±2
-		/// ranks of each position: 5^7 = 78125 rows, which fits BEST_COMBOS_LIMIT.
+		/// ranks of each position: up to 5^7 = 78125 rows, which fits BEST_COMBOS_LIMIT.
 		/// </summary>
 		public void combos_find3()
 		{
@@ -2473,6 +2479,10 @@ namespace Lottery_C_Sharp
 								{
 									for (n7 = temp[7] - numfilter; n7 <= temp[7] + numfilter; n7++)
 									{
+										// Neighbouring windows can share a rank, and a row taking one
+										// rank twice would hold one number twice.
+										if (new[] { n1, n2, n3, n4, n5, n6, n7 }.Distinct().Count() < 7)
+											continue;
 										combos_total++;
 										best_combos[combos_total, 1] = sortnums[n1, 1];
 										best_combos[combos_total, 2] = sortnums[n2, 1];
@@ -2494,6 +2504,7 @@ namespace Lottery_C_Sharp
 		public void combos_4()
 		{
 			do_combos_4 = true;
+			do_combos_2 = do_combos_3 = do_combos_5 = false;
 			MessageBox.Show("This method generates 100,000 random sets of numbers for the\r\n" + "7 pick numbers 1-45.\r\n\r\n" + "The results are trimmed according to your input, then matched\r\n" + "and sorted against the total history of drawn numbers.\r\n\r\n" + "This method may be better than just doing quick picks\r\n" + "because it sorts by matches to give you the lowest\r\n" + "matches.\r\n\r\n" + "This method takes a little longer than the other\r\n" + "Best Combinations methods, so please wait.\r\n\r\n" + "The speed of this operation depends on the speed of\r\n" + "your computer");
 			
 			combos_find4();
@@ -2569,12 +2580,13 @@ namespace Lottery_C_Sharp
 					best_combos[combos_total, i] = rnd.Next(1, ALL_COMBOS_LIMIT + 1);
 					for (j = i - 1; j >= 1; j--)
 					{
-						// Each number is redrawn while it equals an earlier one in the row. A
-						// redraw could repeat a number already checked, because later checks only
-						// go down the row.
+						// Each number is redrawn while it equals an earlier one in the row, and
+						// j goes back to the column before it so the redraw is checked against
+						// the whole row again.
 						while (best_combos[combos_total, i] == best_combos[combos_total, j])
 						{
 							best_combos[combos_total, i] = rnd.Next(1, ALL_COMBOS_LIMIT + 1);
+							j = i - 1;
 						}
 					}
 				}
@@ -2585,6 +2597,7 @@ namespace Lottery_C_Sharp
 		public void combos_5()
 		{
 			do_combos_5 = true;
+			do_combos_2 = do_combos_3 = do_combos_4 = false;
 			MessageBox.Show("The program will now find the best combinations to pick from the numbers rank\r\naverages minus an offset for each rank (for numbers 1-45).\r\n\r\n" + "This represents a use of the average ranks tending toward the lower sorted totals.\r\n\r\n" + "The results are trimmed according to your input, then matched and sorted\r\n" + "against the total history of drawn numbers.\r\n\r\n" + "The speed of this operation depends on the speed of your computer.");
 			
 			combos_find5();
@@ -2680,6 +2693,10 @@ namespace Lottery_C_Sharp
 								{
 									for (n7 = temp[7] - numfilter; n7 <= temp[7] + numfilter; n7++)
 									{
+										// Neighbouring windows can share a rank, and a row taking one
+										// rank twice would hold one number twice.
+										if (new[] { n1, n2, n3, n4, n5, n6, n7 }.Distinct().Count() < 7)
+											continue;
 										combos_total++;
 										best_combos[combos_total, 1] = sortnums[n1, 1];
 										best_combos[combos_total, 2] = sortnums[n2, 1];
@@ -2929,6 +2946,7 @@ namespace Lottery_C_Sharp
 						while (best_combos[combos_total, i] == best_combos[combos_total, j])
 						{
 							best_combos[combos_total, i] = rnd.Next(1, ALL_COMBOS_LIMIT + 1);
+							j = i - 1;
 						}
 					}
 				}
@@ -3312,6 +3330,7 @@ namespace Lottery_C_Sharp
 						while (nums_rng[i, j] == nums_rng[i, k])
 						{
 							nums_rng[i, j] = rnd.Next(1, NUMLIMIT + 1);
+							k = j - 1;
 						}
 					}
 					
@@ -3642,7 +3661,7 @@ namespace Lottery_C_Sharp
 			// after all trimming.
 			sort_order = 1;
 			all_combos_headers = combos_all_readnums(temp_start, combos_files[combos_files_total]);
-			all_combos_total = (temp_start + all_combos_headers);
+			all_combos_total = (temp_start + all_combos_headers - 1);
 			all_combos_total = trim3(all_combos_nums, all_combos_total, combo_condition, sort_order);
 		} // end function combos_trim3
 		
@@ -4065,13 +4084,13 @@ namespace Lottery_C_Sharp
 												}
 											}
 											
-											// Only the first combo reaching each level is
-											// recorded. A later level overwrites tabs and sep.
+											// The first combo reaching each level is recorded
+											// while no higher level has been found.
 											if (cnt == 2 && two_ctr == 0)
 											{
 												two_check = true;
 												two_ctr++;
-												if (two_ctr == 1)
+												if (three_ctr + four_ctr + five_ctr + six_ctr + seven_ctr == 0)
 												{
 													sep = i;
 													j = 1;
@@ -4085,7 +4104,7 @@ namespace Lottery_C_Sharp
 											{
 												three_check = true;
 												three_ctr++;
-												if (three_ctr == 1)
+												if (four_ctr + five_ctr + six_ctr + seven_ctr == 0)
 												{
 													sep = i;
 													j = 1;
@@ -4099,7 +4118,7 @@ namespace Lottery_C_Sharp
 											{
 												four_check = true;
 												four_ctr++;
-												if (four_ctr == 1)
+												if (five_ctr + six_ctr + seven_ctr == 0)
 												{
 													sep = i;
 													j = 1;
@@ -4113,7 +4132,7 @@ namespace Lottery_C_Sharp
 											{
 												five_check = true;
 												five_ctr++;
-												if (five_ctr == 1)
+												if (six_ctr + seven_ctr == 0)
 												{
 													sep = i;
 													j = 1;
@@ -4127,7 +4146,7 @@ namespace Lottery_C_Sharp
 											{
 												six_check = true;
 												six_ctr++;
-												if (six_ctr == 1)
+												if (seven_ctr == 0)
 												{
 													sep = i;
 													j = 1;
@@ -4204,27 +4223,27 @@ namespace Lottery_C_Sharp
 										
 										if (two_check)
 										{
-											buffer = "Numbers 2 found:  " + tabs[1] + "  " + tabs[2] + "  " + tabs[3] + "  " + tabs[4] + "  " + tabs[5] + "  line " + sep;
+											buffer = "Numbers 2 found:  " + tabs[1] + "  " + tabs[2] + "  " + tabs[3] + "  " + tabs[4] + "  " + tabs[5] + "  " + tabs[6] + "  " + tabs[7] + "  line " + sep;
 										}
 										else if (three_check)
 										{
-											buffer = "Numbers 3 found:  " + tabs[1] + "  " + tabs[2] + "  " + tabs[3] + "  " + tabs[4] + "  " + tabs[5] + "  line " + sep;
+											buffer = "Numbers 3 found:  " + tabs[1] + "  " + tabs[2] + "  " + tabs[3] + "  " + tabs[4] + "  " + tabs[5] + "  " + tabs[6] + "  " + tabs[7] + "  line " + sep;
 										}
 										else if (four_check)
 										{
-											buffer = "Numbers 4 found:  " + tabs[1] + "  " + tabs[2] + "  " + tabs[3] + "  " + tabs[4] + "  " + tabs[5] + "  line " + sep;
+											buffer = "Numbers 4 found:  " + tabs[1] + "  " + tabs[2] + "  " + tabs[3] + "  " + tabs[4] + "  " + tabs[5] + "  " + tabs[6] + "  " + tabs[7] + "  line " + sep;
 										}
 										else if (five_check)
 										{
-											buffer = "Numbers 5 found:  " + tabs[1] + "  " + tabs[2] + "  " + tabs[3] + "  " + tabs[4] + "  " + tabs[5] + "  line " + sep;
+											buffer = "Numbers 5 found:  " + tabs[1] + "  " + tabs[2] + "  " + tabs[3] + "  " + tabs[4] + "  " + tabs[5] + "  " + tabs[6] + "  " + tabs[7] + "  line " + sep;
 										}
 										else if (six_check)
 										{
-											buffer = "Numbers 6 found:  " + tabs[1] + "  " + tabs[2] + "  " + tabs[3] + "  " + tabs[4] + "  " + tabs[5] + "  line " + sep;
+											buffer = "Numbers 6 found:  " + tabs[1] + "  " + tabs[2] + "  " + tabs[3] + "  " + tabs[4] + "  " + tabs[5] + "  " + tabs[6] + "  " + tabs[7] + "  line " + sep;
 										}
 										else if (seven_check)
 										{
-											buffer = "Numbers 7 found:  " + tabs[1] + "  " + tabs[2] + "  " + tabs[3] + "  " + tabs[4] + "  " + tabs[5] + "  line " + sep;
+											buffer = "Numbers 7 found:  " + tabs[1] + "  " + tabs[2] + "  " + tabs[3] + "  " + tabs[4] + "  " + tabs[5] + "  " + tabs[6] + "  " + tabs[7] + "  line " + sep;
 										}
 										else
 										{

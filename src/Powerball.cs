@@ -126,10 +126,10 @@ namespace Lottery_C_Sharp
             public double prob;
         }
         /// <summary>
-        /// Equals 1/45, the chance of one given number from a 45-number field. probability() uses
-        /// it as the per-draw success rate.
+        /// Equals 6/45, the chance that a given number of a 45-number field is among the six drawn.
+        /// probability() uses it as the per-draw success rate.
         /// </summary>
-        public const double P = 0.022222222222222223;
+        public const double P = 6.0 / 45;
         prob_struct[] prob_array = new prob_struct[NUMLIMIT + 1];
 
         /// <summary>
@@ -2455,6 +2455,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
         public void combos_2()
         {
             do_combos_2 = true;
+            do_combos_3 = do_combos_4 = do_combos_5 = false;
 
             MessageBox.Show("The program will now find the best combinations to pick from the numbers\r\n"
             + "rank averages (for numbers 1-40) with each set of numbers matching no\r\n"
@@ -2568,6 +2569,10 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                             {
                                 for (int n = ranks[6] - range_limit; n <= ranks[6] + range_limit; n++)
                                 {
+                                    // Neighbouring windows can share a rank, and a row taking one
+                                    // rank twice would hold one number twice.
+                                    if (new[] { i, j, k, l, m, n }.Distinct().Count() < 6)
+                                        continue;
                                     // Ranks outside 1..NUMLIMIT are reported but still used. The
                                     // sortnums read below then goes out of range for ranks below 0
                                     // or above 45.
@@ -2601,6 +2606,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
         public void combos_3()
         {
             do_combos_3 = true;
+            do_combos_2 = do_combos_4 = do_combos_5 = false;
             MessageBox.Show("This method attempts to predict the next ranks of the sorted numbers 1-40.\r\n\r\n" +
                 "Then the best combinations are picked from the sorted numbers of the predicted ranks.\r\n\r\n" +
                 "The results are trimmed according to your input, then matched and sorted\r\n" +
@@ -2822,6 +2828,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
         public void combos_4()
         {
             do_combos_4 = true;
+            do_combos_2 = do_combos_3 = do_combos_5 = false;
             MessageBox.Show("This method generates 100,000 random sets of numbers for the\r\n" +
                 "6 pick numbers 1-40.\r\n\r\n" +
                 "The results are trimmed according to your input, then matched\r\n" +
@@ -2939,6 +2946,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
         public void combos_5()
         {
             do_combos_5 = true;
+            do_combos_2 = do_combos_3 = do_combos_4 = false;
             MessageBox.Show("The program will now find the best combinations to pick from the numbers rank\r\n" +
                 "averages minus an offset for each rank (for numbers 1-40).\r\n\r\n" +
                 "This represents a use of the average ranks tending toward the lower sorted totals.\r\n\r\n" +
@@ -3045,6 +3053,10 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                             {
                                 for (int n = ranks[6] - range_limit; n <= ranks[6] + range_limit; n++)
                                 {
+                                    // Neighbouring windows can share a rank, and a row taking one
+                                    // rank twice would hold one number twice.
+                                    if (new[] { i, j, k, l, m, n }.Distinct().Count() < 6)
+                                        continue;
                                     combos_total++;
                                     best_combos[combos_total, 1] = sortnums[i, 1];
                                     best_combos[combos_total, 2] = sortnums[j, 1];
@@ -4120,7 +4132,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             }
             sort = 1;
             int draws2 = combos_all_readnums(start, combos_files[combos_files_total]);
-            all_combos_total = start + draws2;
+            all_combos_total = start + draws2 - 1;
             all_combos_total = trim3(all_combos_nums, all_combos_total, combo_condition, sort);
         }
         public void combos_trim4(int combo_condition)
@@ -4488,13 +4500,13 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                                                     }
                                                 }
                                             }
-                                            // Only the first row at each level is recorded,
-                                            // because each count stops at 1.
+                                            // The first row at each level is recorded while
+                                            // no higher level has been found.
                                             if (counter == 2 && match2_count == 0)
                                             {
                                                 match2 = true;
                                                 match2_count++;
-                                                if (match2_count == 1)
+                                                if (match3_count + match4_count + match5_count + match6_count == 0)
                                                 {
                                                     combo_row = i;
                                                     for (l5 = 1; l5 <= 6; l5++)
@@ -4507,7 +4519,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                                             {
                                                 match3 = true;
                                                 match3_count++;
-                                                if (match3_count == 1)
+                                                if (match4_count + match5_count + match6_count == 0)
                                                 {
                                                     combo_row = i;
                                                     for (l5 = 1; l5 <= 6; l5++)
@@ -4520,7 +4532,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                                             {
                                                 match4 = true;
                                                 match4_count++;
-                                                if (match4_count == 1)
+                                                if (match5_count + match6_count == 0)
                                                 {
                                                     combo_row = i;
                                                     for (l5 = 1; l5 <= 6; l5++)
@@ -4533,7 +4545,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                                             {
                                                 match5 = true;
                                                 match5_count++;
-                                                if (match5_count == 1)
+                                                if (match6_count == 0)
                                                 {
                                                     combo_row = i;
                                                     for (l5 = 1; l5 <= 6; l5++)
@@ -4598,27 +4610,27 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                                         if (match2)
                                         {
                                             line = "Numbers 2 found:  " + check2[1].ToString() + "  " + check2[2].ToString() + "  " + check2[3].ToString() +
-                                                "  " + check2[4].ToString() + "  " + check2[5].ToString() + "  line " + combo_row.ToString();
+                                                "  " + check2[4].ToString() + "  " + check2[5].ToString() + "  " + check2[6].ToString() + "  line " + combo_row.ToString();
                                         }
                                         else if (match3)
                                         {
                                             line = "Numbers 3 found:  " + check2[1].ToString() + "  " + check2[2].ToString() + "  " + check2[3].ToString() +
-                                                "  " + check2[4].ToString() + "  " + check2[5].ToString() + "  line " + combo_row.ToString();
+                                                "  " + check2[4].ToString() + "  " + check2[5].ToString() + "  " + check2[6].ToString() + "  line " + combo_row.ToString();
                                         }
                                         else if (match4)
                                         {
                                             line = "Numbers 4 found:  " + check2[1].ToString() + "  " + check2[2].ToString() + "  " + check2[3].ToString() +
-                                                "  " + check2[4].ToString() + "  " + check2[5].ToString() + "  line " + combo_row.ToString();
+                                                "  " + check2[4].ToString() + "  " + check2[5].ToString() + "  " + check2[6].ToString() + "  line " + combo_row.ToString();
                                         }
                                         else if (match5)
                                         {
                                             line = "Numbers 5 found:  " + check2[1].ToString() + "  " + check2[2].ToString() + "  " + check2[3].ToString() +
-                                                "  " + check2[4].ToString() + "  " + check2[5].ToString() + "  line " + combo_row.ToString();
+                                                "  " + check2[4].ToString() + "  " + check2[5].ToString() + "  " + check2[6].ToString() + "  line " + combo_row.ToString();
                                         }
                                         else if (match6)
                                         {
                                             line = "Numbers 6 found:  " + check2[1].ToString() + "  " + check2[2].ToString() + "  " + check2[3].ToString() +
-                                                "  " + check2[4].ToString() + "  " + check2[5].ToString() + "  line " + combo_row.ToString();
+                                                "  " + check2[4].ToString() + "  " + check2[5].ToString() + "  " + check2[6].ToString() + "  line " + combo_row.ToString();
                                         }
                                         else
                                         {

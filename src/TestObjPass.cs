@@ -74,13 +74,14 @@ namespace Lottery_C_Sharp
                 for (int j = 1; j <= 5; j++)
                 {
                     nums[i, j] = randomInt.Next(1, 76);
-                    // A number that equals an earlier one in its row is redrawn once per clash
-                    // found.
+                    // A number that equals an earlier one in its row is redrawn, and k goes back
+                    // so the redraw is checked against the whole row again.
                     for (int k = j - 1; k >= 1; k--)
                     {
                         if (nums[i, j] == nums[i, k])
                         {
                             nums[i, j] = randomInt.Next(1, 76);
+                            k = j;
                         }
                     }
                 }
@@ -100,6 +101,7 @@ namespace Lottery_C_Sharp
                         if (test_nums[i, j] == test_nums[i, k])
                         {
                             test_nums[i, j] = randomInt.Next(1, 76);
+                            k = j;
                         }
                     }
                 }
@@ -279,7 +281,7 @@ namespace Lottery_C_Sharp
             }
 
 
-            l = match[0] + match[1] + match[2] * 2 +
+            l = match[1] + match[2] * 2 +
                 match[3] * 3 + match[4] * 4 + match[5] * 5;
             // n is the number of draws scored, which is MAX because every draw lands in exactly
             // one bucket.

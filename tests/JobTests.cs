@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Lottery_C_Sharp;
+using System.Windows.Forms;
 using Lottery_C_Sharp_Aus;
 using Xunit;
 
@@ -154,6 +155,9 @@ namespace Lottery.Tests
             Assert.Contains("generating 1000000 sets", report);
             Assert.Contains("Summary", report);
             Assert.Equal(6000000, Enumerable.Range(1, 40).Sum(i => window.pb.sortnums[i, 2]));
+
+            Ui.Run(window, "Oz Lotto", "Random numbers test");
+            Assert.All(Enumerable.Range(1, 100000), r => Assert.Equal(7, Enumerable.Range(1, 7).Select(c => window.oz.nums_rng[r, c]).Distinct().Count()));
         }
 
         [Fact]
@@ -169,7 +173,16 @@ namespace Lottery.Tests
         {
             Form1 window = Ui.FreshWindow();
             Ui.Run(window, "Powerball", "Probability");
-            Assert.StartsWith("Probabilities", Ui.Report("PB_probability.txt"));
+            Powerball pb = window.pb;
+            // The chance of a number's total in draws + 1 draws that each take six of 45 numbers.
+            string[] first = Words(Ui.Report("PB_probability.txt").Split('\n').First(l => l.StartsWith("1 ")));
+            int number = int.Parse(first[1]);
+            int k = Enumerable.Range(1, pb.draws).Sum(d => Enumerable.Range(1, 6).Count(c => pb.nums[d, c] == number));
+            double p = 6.0 / 45, chance = 1;
+            for (int i = 0; i < k; i++)
+                chance *= (double) (pb.draws + 1 - i) / (k - i) * p;
+            chance *= Math.Pow(1 - p, pb.draws + 1 - k) * 100;
+            Assert.InRange(double.Parse(first[2]), chance * 0.99, chance * 1.01);
         }
 
         [Fact]
@@ -180,6 +193,30 @@ namespace Lottery.Tests
             string[] lines = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/Test/randomtest.txt");
             Assert.StartsWith("10000", lines[9999]);
             Assert.StartsWith("Match number average = ", lines.Last(l => l != ""));
+            // The average match weights each bucket by its number of matches.
+            string[] words = Words(lines[0].Substring(lines[0].IndexOf("average match = ") + 16).Replace("%", ""));
+            float average = Enumerable.Range(0, 6).Sum(b => b * float.Parse(words[4 + 3 * b])) / 100;
+            Assert.InRange(float.Parse(words[0]), average - 0.01f, average + 0.01f);
+        }
+
+        [Fact]
+        public void SimulationPicksHoldNoNumberTwice()
+        {
+            TestObjPass test = new TestObjPass();
+            test.random1();
+            test.random2();
+            foreach (string name in new[] { "nums", "test_nums" })
+            {
+                int[,] picks = (int[,]) typeof(TestObjPass).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(test);
+                Assert.All(Enumerable.Range(1, TestObjPass.MAX), r => Assert.Equal(5, Enumerable.Range(1, 5).Select(c => picks[r, c]).Distinct().Count()));
+            }
+        }
+
+        [Fact]
+        public void AllCombinationsTableHoldsTheKeptRowsAndABatch()
+        {
+            // At match limit 4 about 28,300 Oz Lotto rows are kept, and each batch adds ALL_COMBOS_SIZE.
+            Assert.True(new OzLotto(new Form()).all_combos_nums.GetLength(0) > 28300 + OzLotto.ALL_COMBOS_SIZE);
         }
     }
 }
