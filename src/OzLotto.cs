@@ -595,6 +595,8 @@ namespace Lottery_C_Sharp
 					readnums();
 					return;
 				}
+				// The downloaded history is loaded at once, so later jobs use the new draws.
+				readnums();
 				MessageBox.Show("Your file should be updated now.");
 				return;
 			}

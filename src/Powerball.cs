@@ -834,8 +834,8 @@ namespace Lottery_C_Sharp
                 string filepath = outputPath;
                 WebClient client = new WebClient();
 
-                // Replaces the working file in full. The in-memory draws are not reloaded here
-                // unless the result is empty.
+                // Replaces the working file in full. The in-memory draws are then reloaded from
+                // it, or from the bundled file when the result is empty.
                 client.DownloadFile(url, filepath);
 
                 if (new System.IO.FileInfo(outputPath).Length == 0)
@@ -847,6 +847,7 @@ namespace Lottery_C_Sharp
                 }
                 else
                 {
+                    readnums();
                     MessageBox.Show("Your file should be updated now.");
                 }
                 return;
