@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -10,6 +11,7 @@ namespace Lottery_C_Sharp_Aus
     public class LotteryDialog : Form
     {
         private int top = 12;
+        private int left = 12;
 
         protected LotteryDialog(string title, bool buttons = true)
         {
@@ -27,12 +29,21 @@ namespace Lottery_C_Sharp_Aus
                 CancelButton = cancel;
                 Load += (s, e) =>
                 {
-                    ok.Location = new Point(12, top + 8);
-                    cancel.Location = new Point(100, top + 8);
+                    Arrange();
+                    int bottom = 0;
+                    foreach (Control c in Controls)
+                        bottom = Math.Max(bottom, c.Bottom);
+                    ok.Location = new Point(12, bottom + 12);
+                    cancel.Location = new Point(100, bottom + 12);
                     Controls.Add(ok);
                     Controls.Add(cancel);
                 };
             }
+        }
+
+        /// <summary>Lays out what the callers filled in, before the buttons are placed below it.</summary>
+        protected virtual void Arrange()
+        {
         }
 
         /// <summary>Adds a control on a new row, with a caption before it when one is given.</summary>
@@ -51,13 +62,24 @@ namespace Lottery_C_Sharp_Aus
             return control;
         }
 
-        /// <summary>A list of the numbers from first to last, two digits wide when pad is set.</summary>
-        protected ListBox Numbers(int first, int last, bool pad = false)
+        /// <summary>
+        /// A captioned list of the numbers from first to last (two digits wide when pad is set),
+        /// placed beside the previous one, six to a row.
+        /// </summary>
+        protected ListBox Pick(string caption, int first, int last, bool pad = false)
         {
-            ListBox list = new ListBox { Height = 60 };
+            ListBox list = new ListBox { Location = new Point(left, top + 20), Size = new Size(90, 100) };
             for (int i = first; i <= last; i++)
             {
                 list.Items.Add(pad ? i.ToString("00") : i.ToString());
+            }
+            Controls.Add(new Label { Text = caption, Location = new Point(left, top), AutoSize = true });
+            Controls.Add(list);
+            left += 100;
+            if (left > 600)
+            {
+                left = 12;
+                top += 130;
             }
             return list;
         }
@@ -78,6 +100,17 @@ namespace Lottery_C_Sharp_Aus
             label5 = Row(new Label { AutoSize = true });
             label6 = Row(new Label { AutoSize = true });
             textBox1 = Row(new TextBox(), null, 300);
+        }
+
+        /// <summary>The callers set the label texts, some of several lines, so the rows are stacked by their size.</summary>
+        protected override void Arrange()
+        {
+            int y = 12;
+            foreach (Control c in new Control[] { label1, label2, label3, label4, label5, label6, textBox1 })
+            {
+                c.Top = y;
+                y += c.PreferredSize.Height + 6;
+            }
         }
     }
 
@@ -134,16 +167,16 @@ namespace Lottery_C_Sharp_Aus
 
         public Dialog6_pb_update() : base("Powerball draw")
         {
-            listBox1 = Row(Numbers(1, 12, true), "Month", 60);
-            listBox3 = Row(Numbers(1, 31, true), "Day", 60);
-            listBox5 = Row(Numbers(1990, 2040), "Year", 60);
-            listBox7 = Row(Numbers(1, 40), "Number 1", 60);
-            listBox8 = Row(Numbers(1, 40), "Number 2", 60);
-            listBox9 = Row(Numbers(1, 40), "Number 3", 60);
-            listBox10 = Row(Numbers(1, 40), "Number 4", 60);
-            listBox11 = Row(Numbers(1, 40), "Number 5", 60);
-            listBox19 = Row(Numbers(1, 40), "Number 6", 60);
-            listBox12 = Row(Numbers(1, 20), "Powerball", 60);
+            listBox1 = Pick("Month", 1, 12, true);
+            listBox3 = Pick("Day", 1, 31, true);
+            listBox5 = Pick("Year", 1990, 2040);
+            listBox7 = Pick("Number 1", 1, 40);
+            listBox8 = Pick("Number 2", 1, 40);
+            listBox9 = Pick("Number 3", 1, 40);
+            listBox10 = Pick("Number 4", 1, 40);
+            listBox11 = Pick("Number 5", 1, 40);
+            listBox19 = Pick("Number 6", 1, 40);
+            listBox12 = Pick("Powerball", 1, 20);
         }
     }
 
@@ -154,18 +187,18 @@ namespace Lottery_C_Sharp_Aus
 
         public Dialog7_oz_update() : base("Oz Lotto draw")
         {
-            listBox2 = Row(Numbers(1, 12, true), "Month", 60);
-            listBox4 = Row(Numbers(1, 31, true), "Day", 60);
-            listBox6 = Row(Numbers(1990, 2040), "Year", 60);
-            listBox13 = Row(Numbers(1, 45), "Number 1", 60);
-            listBox14 = Row(Numbers(1, 45), "Number 2", 60);
-            listBox15 = Row(Numbers(1, 45), "Number 3", 60);
-            listBox16 = Row(Numbers(1, 45), "Number 4", 60);
-            listBox17 = Row(Numbers(1, 45), "Number 5", 60);
-            listBox18 = Row(Numbers(1, 45), "Number 6", 60);
-            listBox20 = Row(Numbers(1, 45), "Number 7", 60);
-            listBox1 = Row(Numbers(1, 45), "Supplementary 1", 60);
-            listBox3 = Row(Numbers(1, 45), "Supplementary 2", 60);
+            listBox2 = Pick("Month", 1, 12, true);
+            listBox4 = Pick("Day", 1, 31, true);
+            listBox6 = Pick("Year", 1990, 2040);
+            listBox13 = Pick("Number 1", 1, 45);
+            listBox14 = Pick("Number 2", 1, 45);
+            listBox15 = Pick("Number 3", 1, 45);
+            listBox16 = Pick("Number 4", 1, 45);
+            listBox17 = Pick("Number 5", 1, 45);
+            listBox18 = Pick("Number 6", 1, 45);
+            listBox20 = Pick("Number 7", 1, 45);
+            listBox1 = Pick("Supplementary 1", 1, 45);
+            listBox3 = Pick("Supplementary 2", 1, 45);
         }
     }
 

@@ -61,7 +61,17 @@ namespace Lottery.Tests
                         f.DialogResult = DialogResult.Cancel;
                     }
                     else
-                        queue.Dequeue()(f);
+                    {
+                        try
+                        {
+                            queue.Dequeue()(f);
+                        }
+                        catch (Exception ex)
+                        {
+                            unexpected = unexpected ?? "answer failed on " + (text ?? f.GetType().Name) + ": " + ex.Message;
+                            f.DialogResult = DialogResult.Cancel;
+                        }
+                    }
                 }
             };
             timer.Start();
@@ -99,12 +109,12 @@ namespace Lottery.Tests
         }
 
         /// <summary>Types a path into an open or save file dialog and presses its Open or Save button.</summary>
-        public static Action<Form> File(string path)
+        public static Action<Form> File(Func<string> path)
         {
             return f =>
             {
                 List<Control> all = All(f).ToList();
-                all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path();
                 all.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
             };
         }
