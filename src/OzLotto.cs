@@ -2695,10 +2695,6 @@ namespace Lottery_C_Sharp
 								{
 									for (n7 = temp[7] - numfilter; n7 <= temp[7] + numfilter; n7++)
 									{
-										// Neighbouring windows can share a rank, and a row taking one
-										// rank twice would hold one number twice.
-										if (new[] { n1, n2, n3, n4, n5, n6, n7 }.Distinct().Count() < 7)
-											continue;
 										combos_total++;
 										best_combos[combos_total, 1] = sortnums[n1, 1];
 										best_combos[combos_total, 2] = sortnums[n2, 1];
