@@ -21,6 +21,7 @@ namespace Lottery_C_Sharp_Aus
             MaximizeBox = false;
             MinimizeBox = false;
             AutoSize = true;
+            AutoSizeMode = AutoSizeMode.GrowAndShrink;
             if (buttons)
             {
                 Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
