@@ -2526,8 +2526,8 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
         /// <summary>
         /// Takes the six average ranks of the last 84 draws and builds every set whose ranks lie
-        /// within ±3 of them. That gives 7^6 = 117,649 sets, each mapped to numbers through
-        /// sortnums.
+        /// within ±3 of them, up to 7^6 = 117,649 sets, each mapped to numbers through sortnums.
+        /// Sets taking one rank twice are skipped.
         /// </summary>
         public void combos_find2()
         {
