@@ -92,8 +92,9 @@ int sort_cmb(int *a, int total)
 }
 
 /* For each set, the most numbers it shares with a draw 1..draws and how many draws share that
- * many; then the sets are ordered by level, count and numbers. */
-void matches_cmb(int *a, int total, int draws, int *nums)
+ * many; then the sets are ordered by level, count and numbers. Static, so that each game's
+ * library calls its own: both games' libraries export the same names. */
+static void match_rows(int *a, int total, int draws, int *nums)
 {
 	uint64_t *draw_masks = malloc(sizeof(uint64_t) * (draws + 1));
 	for (int d = 1; d <= draws; d++)
@@ -117,9 +118,14 @@ void matches_cmb(int *a, int total, int draws, int *nums)
 	qsort(a + COLS, total, sizeof(int) * COLS, by_matches);
 }
 
+void matches_cmb(int *a, int total, int draws, int *nums)
+{
+	match_rows(a, total, draws, nums);
+}
+
 void matches2_cmb(int *a, int total, int draws, int *nums)
 {
-	matches_cmb(a, total, draws, nums);
+	match_rows(a, total, draws, nums);
 }
 
 /* For each draw, how many of the sets share k = 0..NUMS numbers with it: max_nums holds the

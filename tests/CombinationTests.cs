@@ -118,6 +118,8 @@ namespace Lottery.Tests
             foreach (string old in Directory.GetFiles(all, "OZ_combos_all_Matches_*"))
                 File.Delete(old);
 
+            // Powerball's libraries, loaded first, export the same routine names as Oz Lotto's.
+            Ui.Run(window, "Powerball", "Random analysis", Ui.Ok, Ui.Fill<Dialog3>(d => d.RandomNumbers.Text = "1000"), Ui.No);
             Ui.Run(window, "Oz Lotto", "All combinations", Ui.Ok, Ui.No, Ui.Fill<Dialog2>(d => d.Matches.Text = "2"), Ui.Ok, Ui.Ok, Ui.Ok, Ui.Ok);
             int[][] rows = Rows(oz.all_combos_nums, oz.all_combos_total, 9);
             Assert.InRange(rows.Length, 2, 179);
