@@ -11,7 +11,7 @@ namespace Lottery.Tests
     public class CombinationTests
     {
         /// <summary>The most numbers a set shares with a draw, and how many draws share that many.</summary>
-        static int[] Level(int[] set, int[,] nums, int draws, int columns)
+        internal static int[] Level(int[] set, int[,] nums, int draws, int columns)
         {
             int[] shared = Enumerable.Range(1, draws).Select(d => Enumerable.Range(1, columns).Count(c => nums[d, c] != 0 && set.Contains(nums[d, c]))).ToArray();
             return new[] { shared.Max(), shared.Count(s => s == shared.Max()) };

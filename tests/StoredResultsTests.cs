@@ -41,11 +41,7 @@ namespace Lottery.Tests
             int[,] nums = game == "Powerball" ? window.pb.nums : window.oz.nums;
             int draws = game == "Powerball" ? window.pb.draws : window.oz.draws;
             foreach (int[] row in matched)
-            {
-                int[] set = row.Take(numbers).ToArray();
-                int[] shared = Enumerable.Range(1, draws).Select(d => Enumerable.Range(1, numbers).Count(c => set.Contains(nums[d, c]))).ToArray();
-                Assert.Equal(new[] { shared.Max(), shared.Count(s => s == shared.Max()) }, row.Skip(numbers).Take(2).ToArray());
-            }
+                Assert.Equal(CombinationTests.Level(row.Take(numbers).ToArray(), nums, draws, numbers), row.Skip(numbers).Take(2).ToArray());
             Assert.True(matched.Zip(matched.Skip(1), (x, y) => x[numbers] < y[numbers] || (x[numbers] == y[numbers] && x[numbers + 1] <= y[numbers + 1])).All(ok => ok));
 
             int[][] sorted = Rows(byNumbers, numbers);
