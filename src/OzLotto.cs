@@ -586,7 +586,17 @@ namespace Lottery_C_Sharp
 				string source_file = "http://downloads.example/ozlottoallnumbers.txt";
 				string dest_file = path;
 				System.Net.WebClient webClient = new System.Net.WebClient();
-				webClient.DownloadFile(source_file, dest_file);
+				// The download is taken whole before the file is written, so a failed one leaves
+				// the history as it was.
+				try
+				{
+					File.WriteAllBytes(dest_file, webClient.DownloadData(source_file));
+				}
+				catch (System.Net.WebException)
+				{
+					MessageBox.Show("Your file could not be downloaded now. There might be a problem with the website. Please check your internet connection, or try again later.");
+					return;
+				}
 				// An empty download is reported and the history is reloaded. readnums then reseeds
 				// the empty file from the application folder.
 				if (new FileInfo(path).Length == 0)

@@ -834,9 +834,18 @@ namespace Lottery_C_Sharp
                 string filepath = outputPath;
                 WebClient client = new WebClient();
 
-                // Replaces the working file in full. The in-memory draws are then reloaded from
-                // it, or from the bundled file when the result is empty.
-                client.DownloadFile(url, filepath);
+                // Replaces the working file in full once the whole download is taken, so a failed
+                // one leaves it as it was. The in-memory draws are then reloaded from it, or from
+                // the bundled file when the result is empty.
+                try
+                {
+                    File.WriteAllBytes(filepath, client.DownloadData(url));
+                }
+                catch (WebException)
+                {
+                    MessageBox.Show("Your file could not be downloaded now. There might be a problem with the website. Please check your internet connection, or try again later.");
+                    return;
+                }
 
                 if (new System.IO.FileInfo(outputPath).Length == 0)
                 {

@@ -1,3 +1,4 @@
+using System.Net;
 using Lottery_C_Sharp;
 using Xunit;
 
@@ -17,6 +18,23 @@ namespace Lottery.Tests
             Ui.Run(window, "Powerball", "Update draws", Ui.Yes, Ui.Ok);
             Assert.Equal(1003, window.pb.draws);
             Assert.Equal("12/10/2026", window.pb.drawdate[1003]);
+
+            // Offline: the update fails with a message and the working histories stay as they were.
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+            try
+            {
+                Ui.Run(window, "Oz Lotto", "Update draws", Ui.Yes, Ui.Ok);
+                Assert.StartsWith("Your file could not be downloaded now.", Ui.Messages[1]);
+                Ui.Run(window, "Powerball", "Update draws", Ui.Yes, Ui.Ok);
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+            }
+            Form1 restarted = new Form1();
+            Assert.Equal(1003, restarted.oz.draws);
+            Assert.Equal(1003, restarted.pb.draws);
         }
 
         [Fact]
