@@ -5270,10 +5270,12 @@ namespace Lottery_C_Sharp
 				{
 					for (k = 1; k <= NUMSSORTRANGE; k++)
 					{
-						// blank dates from an old incomplete input file
-						if (nums[j, k] == 0)
-							nums[j, k] = 40;
-						numstotal[nums[j, k]]++;
+						// blank dates from an old incomplete input file count as 40 here, and
+						// stay blank in nums for the other jobs
+						int n = nums[j, k];
+						if (n == 0)
+							n = 40;
+						numstotal[n]++;
 					}
 				}
 				
@@ -5346,8 +5348,9 @@ namespace Lottery_C_Sharp
 					for (k = 1; k <= NUMLIMIT; k++)
 					{
 						// Every number from 1 to 45 appears once in sortnums column 1, so each
-						// drawn number gets exactly one rank.
-						if (nums[i, j] == sortnums[k, 1])
+						// drawn number gets exactly one rank. A blank takes the rank of 40, as it
+						// was counted.
+						if ((nums[i, j] == 0 ? 40 : nums[i, j]) == sortnums[k, 1])
 						{
 							numsrank[i, j] = (int) k;
 						}

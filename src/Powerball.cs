@@ -6059,13 +6059,14 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 {
                     for (j = 1; j <= 6; j++)
                     {
-                        if (nums[i, j] == 0)
+                        int n = nums[i, j];
+                        if (n == 0)
                         {
-                            // An empty slot is replaced in nums itself by 37, so later counts and
-                            // matches see 37 there.
-                            nums[i, j] = 37;
+                            // An empty slot is counted here as 37, and stays empty in nums for
+                            // the other jobs.
+                            n = 37;
                         }
-                        numstotal[nums[i, j]]++;
+                        numstotal[n]++;
                     }
                 }
 
@@ -6147,11 +6148,12 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
 
                 // A number missing from sortnums leaves its rank cell unchanged from earlier runs.
+                // An empty slot takes the rank of 37, as it was counted.
                 for (i = 1; i <= 6; i++)
                 {
                     for (j = 1; j <= 45; j++)
                     {
-                        if (nums[q, i] == sortnums[j, 1])
+                        if ((nums[q, i] == 0 ? 37 : nums[q, i]) == sortnums[j, 1])
                         {
                             numsrank[q, i] = j;
                         }

@@ -91,8 +91,11 @@ namespace Lottery.Tests
         public void NumbersRanksRankEachDrawAgainstTheEarlierOnes()
         {
             Form1 window = Ui.FreshWindow();
+            // A blank slot, as an old incomplete history holds, stays blank for the later jobs.
+            window.pb.nums[5, 6] = 0;
             Ui.Run(window, "Powerball", "Numbers ranks");
             Powerball pb = window.pb;
+            Assert.Equal(0, pb.nums[5, 6]);
             // Draw 2 against draw 1 alone: the six numbers of draw 1 are the most drawn, ranks 35-40.
             int[] ranks = Enumerable.Range(1, 6).Select(i => pb.numsrank[2, i]).ToArray();
             Assert.Equal(ranks.OrderBy(r => r), ranks);
