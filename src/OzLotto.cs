@@ -2762,6 +2762,7 @@ namespace Lottery_C_Sharp
 					                    "At least one input was left blank",
 					                    MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
 					{
+						d1.Close();
 						return;
 					}
 				}
