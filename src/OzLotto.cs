@@ -353,42 +353,49 @@ namespace Lottery_C_Sharp
 				// Rows are stored from index 1. The counter is decremented after the loop, so it
 				// ends equal to the number of rows read.
 				draws = 1;
-				while ((buffer = inFile.ReadLine()) != null)
+				// A short or malformed line throws, and the reader is closed on the way out.
+				try
 				{
-					// Runs of spaces give empty tokens. The packing below leaves the fields in
-					// order: 0 is the draw number, 1 the date, 2-8 the seven numbers, and 9-10 the
-					// two supplementary numbers.
-					tokens = buffer.Split(delimiterChars);
-					int j2 = -1;
-					for (i = 0; i < tokens.Length; i++)
+					while ((buffer = inFile.ReadLine()) != null)
 					{
-						if (tokens[i] != "")
+						// Runs of spaces give empty tokens. The packing below leaves the fields in
+						// order: 0 is the draw number, 1 the date, 2-8 the seven numbers, and 9-10 the
+						// two supplementary numbers.
+						tokens = buffer.Split(delimiterChars);
+						int j2 = -1;
+						for (i = 0; i < tokens.Length; i++)
 						{
-							j2++;
-							tokens[j2] = tokens[i];
+							if (tokens[i] != "")
+							{
+								j2++;
+								tokens[j2] = tokens[i];
+							}
 						}
-					}
 					
-					// Blank lines and the header line starting with "Draw" carry no draw. The
-					// header that printnums writes starts this way.
-					if (buffer == "" || tokens[0] == "Draw")
-					{
-						continue;
-					}
+						// Blank lines and the header line starting with "Draw" carry no draw. The
+						// header that printnums writes starts this way.
+						if (buffer == "" || tokens[0] == "Draw")
+						{
+							continue;
+						}
 					
-					drawdate[draws] = tokens[1];
-					j = 2;
-					for (i = 1; i <= 7; i++)
-					{
-						nums[draws, i] = Convert.ToInt32(tokens[j]);
-						j++;
-					}
-					xball[draws] = Convert.ToInt32(tokens[9]);
-					xball2[draws] = Convert.ToInt32(tokens[10]);
+						drawdate[draws] = tokens[1];
+						j = 2;
+						for (i = 1; i <= 7; i++)
+						{
+							nums[draws, i] = Convert.ToInt32(tokens[j]);
+							j++;
+						}
+						xball[draws] = Convert.ToInt32(tokens[9]);
+						xball2[draws] = Convert.ToInt32(tokens[10]);
 					
-					draws++;
+						draws++;
+					}
 				}
-				inFile.Close();
+				finally
+				{
+					inFile.Close();
+				}
 				draws--;
 				
 				path = appPath + "\\" + "OZ_numbersrangetest" + ".txt";
@@ -1549,64 +1556,71 @@ namespace Lottery_C_Sharp
 				int line_number = 0;
 				combos_headers = "";
 				
-				while ((buffer = inFile.ReadLine()) != null)
+				// A malformed data row throws, and the reader is closed on the way out.
+				try
 				{
-					line_number++;
-					tokens = buffer.Split(delimiterChars);
-					int j2 = -1;
-					
-					for (i = 0; i < tokens.Length; i++)
+					while ((buffer = inFile.ReadLine()) != null)
 					{
-						if (tokens[i] != "")
+						line_number++;
+						tokens = buffer.Split(delimiterChars);
+						int j2 = -1;
+					
+						for (i = 0; i < tokens.Length; i++)
 						{
-							j2++;
-							tokens[j2] = tokens[i];
+							if (tokens[i] != "")
+							{
+								j2++;
+								tokens[j2] = tokens[i];
+							}
 						}
-					}
 
-					try
-					{
-						// Lines that do not start with an integer are headers. Only those among
-						// the first 20 lines are kept, so they can be rewritten on save.
-						Convert.ToInt32(tokens[0]);
-					}
-					catch
-					{
-						// only up to 20 lines of header
-						if (line_number <= COMBOS_LIMIT)
+						try
 						{
-							combos_headers = combos_headers + buffer + "\r\n";
+							// Lines that do not start with an integer are headers. Only those among
+							// the first 20 lines are kept, so they can be rewritten on save.
+							Convert.ToInt32(tokens[0]);
 						}
-						continue;
-					}
+						catch
+						{
+							// only up to 20 lines of header
+							if (line_number <= COMBOS_LIMIT)
+							{
+								combos_headers = combos_headers + buffer + "\r\n";
+							}
+							continue;
+						}
 					
-					combos_total++;
-					j = 1;
-					for (i = 1; i <= 7; i++)
-					{
-						best_combos[combos_total, i] = Convert.ToInt32(tokens[j]);
-						j++;
-					}
+						combos_total++;
+						j = 1;
+						for (i = 1; i <= 7; i++)
+						{
+							best_combos[combos_total, i] = Convert.ToInt32(tokens[j]);
+							j++;
+						}
 					
-					// After the seven numbers the line reads "Matches X numbers Y numbers of
-					// times". Word 2 after the numbers is X and word 4 is Y, which are stored in
-					// columns 8 and 9.
-					buffer = "";
-					for (i = 1; i <= 7; i++)
-					{
-						if (i == 2)
+						// After the seven numbers the line reads "Matches X numbers Y numbers of
+						// times". Word 2 after the numbers is X and word 4 is Y, which are stored in
+						// columns 8 and 9.
+						buffer = "";
+						for (i = 1; i <= 7; i++)
 						{
-							best_combos[combos_total, 8] = Convert.ToInt32(tokens[j]);
+							if (i == 2)
+							{
+								best_combos[combos_total, 8] = Convert.ToInt32(tokens[j]);
+							}
+							if (i == 4)
+							{
+								best_combos[combos_total, 9] = Convert.ToInt32(tokens[j]);
+							}
+							buffer = buffer + tokens[j] + " ";
+							j++;
 						}
-						if (i == 4)
-						{
-							best_combos[combos_total, 9] = Convert.ToInt32(tokens[j]);
-						}
-						buffer = buffer + tokens[j] + " ";
-						j++;
 					}
 				}
-				inFile.Close();
+				finally
+				{
+					inFile.Close();
+				}
 			}
 			
 			return found;

@@ -594,47 +594,52 @@ namespace Lottery_C_Sharp
                 // ends equal to the number of draws read.
                 draws = 1;
 
-                while ((line = Reader.ReadLine()) != null)
+                // A short or malformed line throws, and the reader is closed on the way out.
+                try
                 {
-                    split = line.Split(splitChar);
-
-                    // Splitting on single spaces leaves empty tokens where columns are padded.
-                    // This packs the non-empty tokens to the front; tokens past k keep stale
-                    // values.
-                    int k = -1;
-                    for (i = 0; i < split.Length; i++)
+                    while ((line = Reader.ReadLine()) != null)
                     {
-                        if (split[i] != "")
+                        split = line.Split(splitChar);
+
+                        // Splitting on single spaces leaves empty tokens where columns are padded.
+                        // This packs the non-empty tokens to the front; tokens past k keep stale
+                        // values.
+                        int k = -1;
+                        for (i = 0; i < split.Length; i++)
                         {
-                            k++;
-                            split[k] = split[i];
+                            if (split[i] != "")
+                            {
+                                k++;
+                                split[k] = split[i];
+                            }
                         }
-                    }
 
-                    // Blank lines and the "Draw  Date ..." header are skipped. Token 0 is the draw
-                    // number and is not stored.
-                    if (line != "" && split[0] != "Draw")
-                    {
-                        // Token layout: [1] date, [2]–[7] main numbers, [8] bonus ball. A short
-                        // line throws here.
-                        drawdate[draws] = split[1];
-                        j = 2;
-                        for (i = 1; i <= 6; i++)
+                        // Blank lines and the "Draw  Date ..." header are skipped. Token 0 is the draw
+                        // number and is not stored.
+                        if (line != "" && split[0] != "Draw")
                         {
-                            nums[draws, i] = Convert.ToInt32(split[j]);
+                            // Token layout: [1] date, [2]–[7] main numbers, [8] bonus ball. A short
+                            // line throws here.
+                            drawdate[draws] = split[1];
+                            j = 2;
+                            for (i = 1; i <= 6; i++)
+                            {
+                                nums[draws, i] = Convert.ToInt32(split[j]);
 
-                            j++;
+                                j++;
+                            }
+                            xball[draws] = Convert.ToInt32(split[8]);
+
+
+                            draws++;
                         }
-                        xball[draws] = Convert.ToInt32(split[8]);
 
-
-                        draws++;
                     }
-
                 }
-
-
-                Reader.Close();
+                finally
+                {
+                    Reader.Close();
+                }
                 draws--;
 
 
@@ -1844,63 +1849,70 @@ namespace Lottery_C_Sharp
                 combos_total = 0;
                 k = 0;
                 combos_headers = "";
-                while ((line = Reader.ReadLine()) != null)
+                // A malformed data row throws, and the reader is closed on the way out.
+                try
                 {
-                    k++;
-                    split = line.Split(splitChar);
+                    while ((line = Reader.ReadLine()) != null)
+                    {
+                        k++;
+                        split = line.Split(splitChar);
 
-                    int m = -1;
-                    for (i = 0; i < split.Length; i++)
-                    {
-                        if (split[i] != "")
+                        int m = -1;
+                        for (i = 0; i < split.Length; i++)
                         {
-                            m++;
-                            split[m] = split[i];
+                            if (split[i] != "")
+                            {
+                                m++;
+                                split[m] = split[i];
+                            }
                         }
-                    }
-                    // A line whose first token is not an integer is treated as a header. Only
-                    // headers within the first 20 lines are kept, so they can be written back on
-                    // save.
-                    try
-                    {
-                        Convert.ToInt32(split[0]);
-                    }
-                    catch (Exception)
-                    {
-                        if (k <= 20)
+                        // A line whose first token is not an integer is treated as a header. Only
+                        // headers within the first 20 lines are kept, so they can be written back on
+                        // save.
+                        try
                         {
-                            combos_headers = combos_headers + line + "\r\n";
+                            Convert.ToInt32(split[0]);
                         }
-                        continue;
-                    }
-
-                    combos_total++;
-                    j = 1;
-                    // Token 0 is the rank. Tokens 1–6 are the numbers.
-                    for (i = 1; i <= 6; i++)
-                    {
-                        best_combos[combos_total, i] = Convert.ToInt32(split[j]);
-                        j++;
-                    }
-                    line = "";
-                    // With the layout "Matches X numbers Y numbers of times", token 8 (i == 2) is
-                    // X, the matched count. Token 10 (i == 4) is Y, the times matched.
-                    for (i = 1; i <= 7; i++)
-                    {
-                        if (i == 2)
+                        catch (Exception)
                         {
-                            best_combos[combos_total, 7] = Convert.ToInt32(split[j]);
-                        }
-                        if (i == 4)
-                        {
-                            best_combos[combos_total, 8] = Convert.ToInt32(split[j]);
+                            if (k <= 20)
+                            {
+                                combos_headers = combos_headers + line + "\r\n";
+                            }
+                            continue;
                         }
 
-                        line = line + split[j] + " ";
-                        j++;
+                        combos_total++;
+                        j = 1;
+                        // Token 0 is the rank. Tokens 1–6 are the numbers.
+                        for (i = 1; i <= 6; i++)
+                        {
+                            best_combos[combos_total, i] = Convert.ToInt32(split[j]);
+                            j++;
+                        }
+                        line = "";
+                        // With the layout "Matches X numbers Y numbers of times", token 8 (i == 2) is
+                        // X, the matched count. Token 10 (i == 4) is Y, the times matched.
+                        for (i = 1; i <= 7; i++)
+                        {
+                            if (i == 2)
+                            {
+                                best_combos[combos_total, 7] = Convert.ToInt32(split[j]);
+                            }
+                            if (i == 4)
+                            {
+                                best_combos[combos_total, 8] = Convert.ToInt32(split[j]);
+                            }
+
+                            line = line + split[j] + " ";
+                            j++;
+                        }
                     }
                 }
-                Reader.Close();
+                finally
+                {
+                    Reader.Close();
+                }
             }
             return continu;
         }
