@@ -5542,7 +5542,7 @@ namespace Lottery_C_Sharp
 		} // end function analysisnumsrankavg
 
 		/// <summary>
-		/// Built on sortxball, which this method only reads. sort() fills sortnums, not sortxball.
+		/// Built on sortnums, which sort() fills for each block of draws.
 		/// </summary>
 		public void analysisxball()
 		{
@@ -5621,14 +5621,14 @@ namespace Lottery_C_Sharp
 				{
 					if (j <= 10)
 					{
-						bestpicksxball10[sortxball[j, 1], 2]++;
+						bestpicksxball10[sortnums[j, 1], 2]++;
 					}
 					if (j <= 5)
 					{
-						bestpicksxball5[sortxball[j, 1], 2]++;
+						bestpicksxball5[sortnums[j, 1], 2]++;
 					}
 				}
-				analysis_output(sortxball, XLIMIT, outFile);
+				analysis_output(sortnums, XLIMIT, outFile);
 				if (i == numofruns && skip_toset == false && skip_fullset == true)
 				{
 					i--;
