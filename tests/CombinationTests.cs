@@ -66,6 +66,10 @@ namespace Lottery.Tests
             int[][] rows = Rows(pb.best_combos, pb.combos_total, 8);
             Assert.All(rows, r => Assert.True(Distinct(r.Take(6).ToArray())));
             Assert.Equal(Level(rows[99999].Take(6).ToArray(), pb.nums, pb.draws, 6), rows[99999].Skip(6).ToArray());
+
+            // A second method in the same session writes its own report.
+            Ui.Run(window, "Powerball", "Best combinations 5", Ui.Ok, Ui.Ok, Ui.Cancel, Ui.Yes, Ui.Ok, Ui.Ok, Ui.Cancel);
+            Assert.Contains("average ranks minus an offset", Ui.Report("PB_combos5.txt"));
         }
 
         [Fact]
@@ -114,11 +118,16 @@ namespace Lottery.Tests
             string all = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/Lottery Numbers All";
             Directory.CreateDirectory(all + "/numbers");
             Random random = new Random(7);
-            int rank = 0;
-            for (int file = 1; file <= 3; file++)
-                File.WriteAllLines(all + "/numbers/OZ_combosall_nums_" + file + ".txt", Enumerable.Range(1, 60).Select(i =>
-                    (++rank) + "      " + string.Join("  ", Enumerable.Range(1, 45).OrderBy(n => random.Next()).Take(7).OrderBy(n => n))));
-            File.WriteAllLines(all + "/numbers/combosall_files_oz.txt", new[] { "180", "OZ_combosall_nums_1.txt", "OZ_combosall_nums_2.txt", "OZ_combosall_nums_3.txt" });
+            // Three batch files of 60 sets each, and the index that lists them.
+            void Batches(string prefix, string index, int numbers, int limit)
+            {
+                int rank = 0;
+                for (int file = 1; file <= 3; file++)
+                    File.WriteAllLines(all + "/numbers/" + prefix + file + ".txt", Enumerable.Range(1, 60).Select(i =>
+                        (++rank) + "      " + string.Join("  ", Enumerable.Range(1, limit).OrderBy(n => random.Next()).Take(numbers).OrderBy(n => n))));
+                File.WriteAllLines(all + "/numbers/" + index, new[] { "180" }.Concat(Enumerable.Range(1, 3).Select(f => prefix + f + ".txt")));
+            }
+            Batches("OZ_combosall_nums_", "combosall_files_oz.txt", 7, 45);
             foreach (string old in Directory.GetFiles(all, "OZ_combos_all_Matches_*"))
                 File.Delete(old);
 
@@ -134,6 +143,10 @@ namespace Lottery.Tests
             string report = File.ReadAllText(Directory.GetFiles(all, "OZ_combos_all_Matches_2_*").Single());
             Assert.Contains("1          " + string.Join("", rows[0].Take(7).Select(n => (n < 10 ? " " : "") + "  " + n)) + "    Matches " + rows[0][7] + " numbers " + rows[0][8], report);
             Assert.Equal(Level(rows[0].Take(7).ToArray(), oz.nums, oz.draws, 7), rows[0].Skip(7).ToArray());
+
+            Batches("PB_AUS_combosall_nums_", "combosall_files_pb_aus.txt", 6, 40);
+            Ui.Run(window, "Powerball", "All combinations", Ui.Ok, Ui.No, Ui.Fill<Dialog2>(d => d.Matches.Text = "2"), Ui.Ok, Ui.Ok, Ui.Ok, Ui.Ok);
+            Assert.All(Rows(window.pb.all_combos_nums, window.pb.all_combos_total, 6), r => Assert.DoesNotContain(0, r));
         }
     }
 }
