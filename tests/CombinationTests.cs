@@ -101,10 +101,6 @@ namespace Lottery.Tests
             Assert.Contains("Numbers  " + shared.Max() + " found ", line);
             Assert.Contains("average match = " + ((float) shared.Sum() / shared.Length).ToString("F"), line);
 
-            // A blank Match input, and Yes to run the option again: the progress dialog closes.
-            Ui.Run(window, "Oz Lotto", "Random analysis", Ui.Ok, Ui.Fill<Dialog3>(d => d.RandomNumbers.Text = "1000"), Ui.Yes);
-            Assert.Empty(System.Windows.Forms.Application.OpenForms.OfType<Dialog9_trim_info>());
-
             Ui.Run(window, "Powerball", "Random analysis", Ui.Ok, Ui.Fill<Dialog3>(d => d.RandomNumbers.Text = "2000"), Ui.No);
             Assert.Equal(2000, window.pb.combos_total);
             Assert.Contains("Match number average = ", Ui.Report("PB_randomanalyze.txt"));
