@@ -32,9 +32,9 @@ namespace Lottery.Tests
         {
             Form1 window = Ui.FreshWindow();
             OzLotto oz = window.oz;
-            string last = string.Join(" ", Enumerable.Range(1, 7).Select(i => oz.nums[1000, i]));
+            // The numbers checked are those of the first set found, which later sets match at lower levels.
             Ui.Run(window, "Oz Lotto", "Best combinations 2", Ui.Ok, Ui.Ok, Ui.Fill<Dialog1>(d => d.textBox1.Text = "3"), Ui.Ok, Ui.Ok, Ui.Ok,
-                   Ui.Fill<Dialog1>(d => d.textBox1.Text = last), Ui.Ok);
+                   Ui.Fill<Dialog1>(d => d.textBox1.Text = string.Join(" ", Enumerable.Range(1, 7).Select(i => oz.best_combos[1, i]))), Ui.Ok);
             int[][] rows = Rows(oz.best_combos, oz.combos_total, 9);
             Assert.InRange(oz.combos_total, 2, 78125);
             for (int a = 0; a < rows.Length; a++)
@@ -46,7 +46,7 @@ namespace Lottery.Tests
             Assert.Contains("Matches " + first[7] + " numbers " + first[8] + " numbers of times", Ui.Report("OZ_combos2.txt"));
 
             // The check reports the first set of the highest level found, with all seven numbers.
-            int[] drawn = Enumerable.Range(1, 7).Select(i => oz.nums[1000, i]).ToArray();
+            int[] drawn = first.Take(7).ToArray();
             int top = rows.Max(r => r.Take(7).Intersect(drawn).Count());
             int line = Array.FindIndex(rows, r => r.Take(7).Intersect(drawn).Count() == top) + 1;
             Assert.Equal("Numbers " + top + " found:  " + string.Join("  ", rows[line - 1].Take(7)) + "  line " + line, Ui.Messages.Last());
