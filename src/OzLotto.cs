@@ -5287,10 +5287,7 @@ namespace Lottery_C_Sharp
 					{
 						// blank dates from an old incomplete input file count as 40 here, and
 						// stay blank in nums for the other jobs
-						int n = nums[j, k];
-						if (n == 0)
-							n = 40;
-						numstotal[n]++;
+						numstotal[nums[j, k] == 0 ? 40 : nums[j, k]]++;
 					}
 				}
 				

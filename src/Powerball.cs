@@ -6071,14 +6071,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 {
                     for (j = 1; j <= 6; j++)
                     {
-                        int n = nums[i, j];
-                        if (n == 0)
-                        {
-                            // An empty slot is counted here as 37, and stays empty in nums for
-                            // the other jobs.
-                            n = 37;
-                        }
-                        numstotal[n]++;
+                        // An empty slot is counted here as 37, and stays empty in nums for the
+                        // other jobs.
+                        numstotal[nums[i, j] == 0 ? 37 : nums[i, j]]++;
                     }
                 }
 

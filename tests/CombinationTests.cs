@@ -45,11 +45,8 @@ namespace Lottery.Tests
             Assert.True(rows.Zip(rows.Skip(1), (x, y) => x[7] < y[7] || (x[7] == y[7] && x[8] <= y[8])).All(ok => ok));
             Assert.Contains("Matches " + first[7] + " numbers " + first[8] + " numbers of times", Ui.Report("OZ_combos2.txt"));
 
-            // The check reports the first set of the highest level found, with all seven numbers.
-            int[] drawn = first.Take(7).ToArray();
-            int top = rows.Max(r => r.Take(7).Intersect(drawn).Count());
-            int line = Array.FindIndex(rows, r => r.Take(7).Intersect(drawn).Count() == top) + 1;
-            Assert.Equal("Numbers " + top + " found:  " + string.Join("  ", rows[line - 1].Take(7)) + "  line " + line, Ui.Messages.Last());
+            // The check reports the set of the highest level found, the first, with all seven numbers.
+            Assert.Equal("Numbers 7 found:  " + string.Join("  ", first.Take(7)) + "  line 1", Ui.Messages.Last());
 
             // A second method in the same session writes its own report.
             Ui.Run(window, "Oz Lotto", "Best combinations 3", Ui.Ok, Ui.Ok, Ui.Fill<Dialog1>(d => d.textBox1.Text = "3"), Ui.Ok, Ui.Ok, Ui.Ok, Ui.Cancel);
