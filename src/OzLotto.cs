@@ -5651,7 +5651,7 @@ namespace Lottery_C_Sharp
 			StreamWriter outFile = new StreamWriter(path);
 			outFile.WriteLine(buffer);
 			
-			for (i = 1; i <= 45; i++)
+			for (i = 1; i <= NUMLIMIT; i++)
 			{
 				buffer = i.ToString();
 				if (i < 10)

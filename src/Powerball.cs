@@ -129,7 +129,7 @@ namespace Lottery_C_Sharp
         /// Equals 6/45, the chance that a given number of a 45-number field is among the six drawn.
         /// probability() uses it as the per-draw success rate.
         /// </summary>
-        public const double P = 6.0 / 45;
+        public const double P = 6.0 / NUMLIMIT;
         prob_struct[] prob_array = new prob_struct[NUMLIMIT + 1];
 
         /// <summary>
@@ -1013,44 +1013,42 @@ namespace Lottery_C_Sharp
             int[] matches = new int[7 + 1];
 
 
-            // The clear loops use the MATCHES_N_LIMIT values written out as numbers. They must
-            // change together with those constants.
-            for (i = 1; i <= 2000; i++)
+            for (i = 1; i <= MATCHES_2_LIMIT; i++)
             {
                 for (j = 1; j <= 4; j++)
                 {
                     matches_2[i, j] = 0;
                 }
             }
-            for (i = 1; i <= 86000; i++)
+            for (i = 1; i <= MATCHES_3_LIMIT; i++)
             {
                 for (j = 1; j <= 5; j++)
                 {
                     matches_3[i, j] = 0;
                 }
             }
-            for (i = 1; i <= 2000; i++)
+            for (i = 1; i <= MATCHES_4_LIMIT; i++)
             {
                 for (j = 1; j <= 6; j++)
                 {
                     matches_4[i, j] = 0;
                 }
             }
-            for (i = 1; i <= 500; i++)
+            for (i = 1; i <= MATCHES_5_LIMIT; i++)
             {
                 for (j = 1; j <= 7; j++)
                 {
                     matches_5[i, j] = 0;
                 }
             }
-            for (i = 1; i <= 100; i++)
+            for (i = 1; i <= MATCHES_6_LIMIT; i++)
             {
                 for (j = 1; j <= 8; j++)
                 {
                     matches_6[i, j] = 0;
                 }
             }
-            for (i = 1; i <= 100; i++)
+            for (i = 1; i <= MATCHES_7_LIMIT; i++)
             {
                 for (j = 1; j <= 9; j++)
                 {
@@ -2055,7 +2053,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             string path;
 
             // Clears the chunk buffer and the read-back table before generation starts.
-            for (i = 1; i <= 200000; i++)
+            for (i = 1; i <= ALL_COMBOS_SIZE; i++)
 	        {
 		        for (j = 1; j <= 6; j++)
 		        {
@@ -2063,7 +2061,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 		        }
 	        }
 
-            for ( i = 1; i < 260000; i++)
+            for (i = 1; i < ALL_COMBOS_LIMIT_NUMS; i++)
             {
                 for (j = 1; j <= 8; j++)
                 {
@@ -2568,7 +2566,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
             combos_total = 0;
 
-            for (int i = 1; i <= 200000; i++)
+            for (int i = 1; i <= BEST_COMBOS_LIMIT; i++)
             {
                 for (int j = 1; j <= 6; j++)
                 {
@@ -2703,7 +2701,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             bool printresults = false;
             analysisnumsrank(printresults);
 
-            for (int i = 1; i <= 200000; i++)
+            for (int i = 1; i <= BEST_COMBOS_LIMIT; i++)
             {
                 for (int j = 1; j <= 6; j++)
                 {
@@ -2928,7 +2926,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             int i, j;
             combos_total = 0;
 
-            for (i = 1; i <= 200000; i++)
+            for (i = 1; i <= BEST_COMBOS_LIMIT; i++)
             {
                 for (j = 1; j <= 6; j++)
                 {
@@ -3052,7 +3050,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
             combos_total = 0;
 
-            for (int i = 1; i <= 200000; i++)
+            for (int i = 1; i <= BEST_COMBOS_LIMIT; i++)
             {
                 for (int j = 1; j <= 6; j++)
                 {
@@ -4783,7 +4781,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             StreamReader Reader = new StreamReader(appPath + "\\PB_combosrandom.txt");
 
             i = 1;
-            while (i <= 200000)
+            while (i <= BEST_COMBOS_LIMIT)
             {
                 j = 1;
                 while (j <= 7)
@@ -4931,13 +4929,13 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             // Uses draws + 1 trials.
             double draws2 = draws + 1;
 
-            for (i = 1; i <= 45; i++)
+            for (i = 1; i <= NUMLIMIT; i++)
             {
                 nums_sorted[i, 1] = sortnums[i, 1];
                 nums_sorted[i, 2] = sortnums[i, 2];
             }
 
-            for (i = 1; i <= 45; i++)
+            for (i = 1; i <= NUMLIMIT; i++)
             {
                 prob_array[i].num = nums_sorted[i, 1];
                 temp1 = draws2;
@@ -4962,7 +4960,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     }
                     temp4 = temp4 * (temp1 / (temp2 * temp3));
 
-                    if (i > 45 + 1 + 1)
+                    if (i > NUMLIMIT + 1 + 1)
                     {
                         if (temp1 % 100 == 0)
                         {
@@ -4995,9 +4993,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 prob_array[i].prob = temp7;
                 prob_array[i].prob = prob_array[i].prob * 100;
             }
-            for (i = 1; i <= 45; i++)
+            for (i = 1; i <= NUMLIMIT; i++)
             {
-                for (j = i + 1; j <= 45; j++)
+                for (j = i + 1; j <= NUMLIMIT; j++)
                 {
                     if (prob_array[i].prob < prob_array[j].prob)
                     {
@@ -5021,7 +5019,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             StreamWriter number1 = new StreamWriter(appPath + "\\PB_probability.txt");
             lines = "Probabilities\r\n\r\n";
             number1.WriteLine(lines);
-            for (i = 1; i <= 45; i++)
+            for (i = 1; i <= NUMLIMIT; i++)
             {
                 lines = i.ToString();
                 if (i < 10)
@@ -5590,12 +5588,12 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
         {
             int temp;
 
-            for (int i = 1; i <= 45; i++)
+            for (int i = 1; i <= NUMLIMIT; i++)
             {
                 numstotal[i] = 0;
             }
 
-            for (int i = 1; i <= 45; i++)
+            for (int i = 1; i <= XLIMIT; i++)
             {
                 xballtotal[i] = 0;
             }
@@ -5612,23 +5610,23 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 xballtotal[xball[i]]++;
             }
 
-            for (int i = 1; i <= 45; i++)
+            for (int i = 1; i <= XLIMIT; i++)
             {
                 sortxball[i, 1] = i;
                 sortxball[i, 2] = xballtotal[i];
             }
 
 
-            for (int i = 1; i <= 45; i++)
+            for (int i = 1; i <= NUMLIMIT; i++)
             {
                 sortnums[i, 1] = i;
                 sortnums[i, 2] = numstotal[i];
             }
 
 
-            for (int i = 1; i <= 45; i++)
+            for (int i = 1; i <= XLIMIT; i++)
             {
-                for (int j = i + 1; j <= 45; j++)
+                for (int j = i + 1; j <= XLIMIT; j++)
                 {
                     int k1 = 2;
                     if (sortxball[i, k1] > sortxball[j, k1])
@@ -5645,17 +5643,17 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
             // if a power ball number is greater than 20, replace it with a PB number of 20 or less
 
-            for (int i = 1; i <= 45; i++)
+            for (int i = 1; i <= XLIMIT; i++)
             {
                 // Swaps an out-of-range bonus number with the next in-range one below it.
                 // Repeating this down the table pushes all values above 20 to the end.
                 int j = 1;
-                if (sortxball[i, j] > 20)
+                if (sortxball[i, j] > XBALL_FILTER)
                 {
                     k = i + 1;
-                    for (; k <= 45; k++)
+                    for (; k <= XLIMIT; k++)
                     {
-                        if (sortxball[k, j] <= 20)
+                        if (sortxball[k, j] <= XBALL_FILTER)
                         {
                             temp = sortxball[i, 1];
                             int temp2 = sortxball[i, 2];
@@ -5675,16 +5673,16 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             // for the numbers greater than 20.
 
 
-            for (int i = 1; i <= 45; i++)
+            for (int i = 1; i <= XLIMIT; i++)
             {
                 // Orders the moved bonus numbers above 20 by their own totals, least drawn first.
                 int j = 1;
-                if (sortxball[i, j] > 20)
+                if (sortxball[i, j] > XBALL_FILTER)
                 {
                     k = i + 1;
-                    for (; k <= 45; k++)
+                    for (; k <= XLIMIT; k++)
                     {
-                        if (sortxball[k, j] > 20)
+                        if (sortxball[k, j] > XBALL_FILTER)
                         {
                             if (sortxball[i, 2] > sortxball[k, 2])
                             {
@@ -5704,10 +5702,10 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
 
 
-            for (int i = 1; i <= 45; i++)
+            for (int i = 1; i <= NUMLIMIT; i++)
             {
                 int j = i + 1;
-                for (; j <= 45; j++)
+                for (; j <= NUMLIMIT; j++)
                 {
                     int k1 = 2;
                     if (sortnums[i, k1] > sortnums[j, k1])
@@ -5724,15 +5722,15 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
             // if a number is greater than 40, replace it with a number of 40 or less
 
-            for (int i = 1; i <= 45; i++)
+            for (int i = 1; i <= NUMLIMIT; i++)
             {
                 int j = 1;
-                if (sortnums[i, j] > 40)
+                if (sortnums[i, j] > NUMS_FILTER)
                 {
                     k = i + 1;
-                    for (; k <= 45; k++)
+                    for (; k <= NUMLIMIT; k++)
                     {
-                        if (sortnums[k, j] <= 40)
+                        if (sortnums[k, j] <= NUMS_FILTER)
                         {
                             temp = sortnums[i, 1];
                             int temp2 = sortnums[i, 2];
@@ -5750,15 +5748,15 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             // make sure the lower totals are swapped with higher totals,
             // based on the 40 totals, for the numbers greater than 40
 
-            for (int i = 1; i <= 45; i++)
+            for (int i = 1; i <= NUMLIMIT; i++)
             {
                 int j = 1;
-                if (sortnums[i, j] > 40)
+                if (sortnums[i, j] > NUMS_FILTER)
                 {
                     k = i + 1;
-                    for (; k <= 45; k++)
+                    for (; k <= NUMLIMIT; k++)
                     {
-                        if (sortnums[k, j] > 40)
+                        if (sortnums[k, j] > NUMS_FILTER)
                         {
                             if (sortnums[i, 2] > sortnums[k, 2])
                             {
@@ -5802,22 +5800,22 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             line = line + "                        Most Drawn ";
             first.WriteLine(line + "\r\n");
 
-            for (int i = 1; i <= 45; i++)
+            for (int i = 1; i <= NUMLIMIT; i++)
             {
                 bestpicksnums5[i, 1] = i;
                 bestpicksnums5[i, 2] = 0;
             }
-            for (int i = 1; i <= 45; i++)
+            for (int i = 1; i <= NUMLIMIT; i++)
             {
                 bestpicksnums10[i, 1] = i;
                 bestpicksnums10[i, 2] = 0;
             }
-            for (int i = 1; i <= 45; i++)
+            for (int i = 1; i <= NUMLIMIT; i++)
             {
                 bestpicksnums20[i, 1] = i;
                 bestpicksnums20[i, 2] = 0;
             }
-            for (int i = 1; i <= 45; i++)
+            for (int i = 1; i <= NUMLIMIT; i++)
             {
                 bestpicksnumslast75[i, 1] = i;
                 bestpicksnumslast75[i, 2] = 0;
@@ -5868,7 +5866,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
 
                 first.WriteLine("\r\n" + groups);
-                for (int j = 1; j <= 45; j++)
+                for (int j = 1; j <= NUMLIMIT; j++)
                 {
                     if (j <= 20)
                     {
@@ -6063,7 +6061,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
             for (int q = draws; q >= 2; q--)
             {
-                for (i = 1; i <= 45; i++)
+                for (i = 1; i <= NUMLIMIT; i++)
                 {
                     numstotal[i] = 0;
                 }
@@ -6077,15 +6075,15 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     }
                 }
 
-                for (i = 1; i <= 45; i++)
+                for (i = 1; i <= NUMLIMIT; i++)
                 {
                     sortnums[i, 1] = i;
                     sortnums[i, 2] = numstotal[i];
                 }
 
-                for (i = 1; i <= 45; i++)
+                for (i = 1; i <= NUMLIMIT; i++)
                 {
-                    for (j = i + 1; j <= 45; j++)
+                    for (j = i + 1; j <= NUMLIMIT; j++)
                     {
                         k = 2;
                         if (sortnums[i, k] > sortnums[j, k])
@@ -6102,13 +6100,13 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
                 // if a number is greater than 40, replace it with a number of 40 or less
 
-                for (i = 1; i <= 45; i++)
+                for (i = 1; i <= NUMLIMIT; i++)
                 {
                     j = 1;
                     if (sortnums[i, j] > NUMS_FILTER)
                     {
                         k = i + 1;
-                        for (; k <= 45; k++)
+                        for (; k <= NUMLIMIT; k++)
                         {
                             if (sortnums[k, j] <= NUMS_FILTER)
                             {
@@ -6128,13 +6126,13 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 // make sure the lower totals are swapped with higher totals
                 // for the numbers greater than 40
 
-                for (i = 1; i <= 45; i++)
+                for (i = 1; i <= NUMLIMIT; i++)
                 {
                     j = 1;
                     if (sortnums[i, j] > NUMS_FILTER)
                     {
                         k = i + 1;
-                        for (; k <= 45; k++)
+                        for (; k <= NUMLIMIT; k++)
                         {
                             if (sortnums[k, j] > NUMS_FILTER)
                             {
@@ -6158,7 +6156,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 // An empty slot takes the rank of 37, as it was counted.
                 for (i = 1; i <= 6; i++)
                 {
-                    for (j = 1; j <= 45; j++)
+                    for (j = 1; j <= NUMLIMIT; j++)
                     {
                         if ((nums[q, i] == 0 ? 37 : nums[q, i]) == sortnums[j, 1])
                         {
@@ -6333,17 +6331,17 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             line = "             Least Drawn                                                                         Most Drawn ";
             first.WriteLine(line + "\r\n");
 
-            for (int i = 1; i <= 45; i++)
+            for (int i = 1; i <= XLIMIT; i++)
             {
                 bestpicksxball5[i, 1] = i;
                 bestpicksxball5[i, 2] = 0;
             }
-            for (int i = 1; i <= 45; i++)
+            for (int i = 1; i <= XLIMIT; i++)
             {
                 bestpicksxball10[i, 1] = i;
                 bestpicksxball10[i, 2] = 0;
             }
-            for (int i = 1; i <= 45; i++)
+            for (int i = 1; i <= XLIMIT; i++)
             {
                 bestpicksxball15[i, 1] = i;
                 bestpicksxball15[i, 2] = 0;
