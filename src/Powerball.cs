@@ -1631,16 +1631,16 @@ namespace Lottery_C_Sharp
                                 {
                                     // The caps (a ≤ 16 … e ≤ 20) reject index runs past rank 20.
                                     // Most loop passes are rejected here.
-                                    if ((a - 0) <= COMBOS_LIMIT - 4 && (b - 0) <= COMBOS_LIMIT - 3 && (c - 0) <= COMBOS_LIMIT - 2
-                                        && (d - 0) <= COMBOS_LIMIT - 1 && (e - 0) <= COMBOS_LIMIT)
+                                    if (a <= COMBOS_LIMIT - 4 && b <= COMBOS_LIMIT - 3 && c <= COMBOS_LIMIT - 2
+                                        && d <= COMBOS_LIMIT - 1 && e <= COMBOS_LIMIT)
                                     {
                                         i++;
                                         combos_total++;
-                                        best_combos[i, 1] = bestpicksnums20[a - 0, 1];
-                                        best_combos[i, 2] = bestpicksnums20[b - 0, 1];
-                                        best_combos[i, 3] = bestpicksnums20[c - 0, 1];
-                                        best_combos[i, 4] = bestpicksnums20[d - 0, 1];
-                                        best_combos[i, 5] = bestpicksnums20[e - 0, 1];
+                                        best_combos[i, 1] = bestpicksnums20[a, 1];
+                                        best_combos[i, 2] = bestpicksnums20[b, 1];
+                                        best_combos[i, 3] = bestpicksnums20[c, 1];
+                                        best_combos[i, 4] = bestpicksnums20[d, 1];
+                                        best_combos[i, 5] = bestpicksnums20[e, 1];
                                     }
                                 }
                                 else
@@ -2113,12 +2113,12 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                                     int e1 = d1 + 1 + e0;
                                     int f1 = e1 + 1 + f;
 
-                                    if (i < BEST_COMBOS_LIMIT - 0)
+                                    if (i < BEST_COMBOS_LIMIT)
                                     {
                                         // The caps (a1 ≤ 35 … f1 ≤ 40) keep each position within
                                         // reach of 40, so every accepted set is valid.
-                                        if ((a1 - 0) <= ALL_COMBOS_LIMIT - 5 && (b1 - 0) <= ALL_COMBOS_LIMIT - 4 && (c1 - 0) <= ALL_COMBOS_LIMIT - 3
-                                            && (d1 - 0) <= ALL_COMBOS_LIMIT - 2 && (e1 - 0) <= ALL_COMBOS_LIMIT - 1 && (f1 - 0) <= ALL_COMBOS_LIMIT)
+                                        if (a1 <= ALL_COMBOS_LIMIT - 5 && b1 <= ALL_COMBOS_LIMIT - 4 && c1 <= ALL_COMBOS_LIMIT - 3
+                                            && d1 <= ALL_COMBOS_LIMIT - 2 && e1 <= ALL_COMBOS_LIMIT - 1 && f1 <= ALL_COMBOS_LIMIT)
                                         {
                                             i++;
                                             combos_total++;
@@ -3438,9 +3438,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
             if (match_countiszero)
             {
-                // The printed number is 5 minus the offset, so this branch reads "Numbers 0". Each
-                // later branch counts up by one.
-                result.line1 = " Numbers " + (5 - 5).ToString() + " found ";
+                result.line1 = " Numbers " + 0 + " found ";
                 if (match_count[0] < 10)
                 {
                     result.line1 = result.line1 + " ";
@@ -3453,7 +3451,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             }
             else if (match_countisone)
             {
-                result.line1 = " Numbers " + (5 - 4).ToString() + " found ";
+                result.line1 = " Numbers " + 1 + " found ";
                 if (match_count[1] < 10)
                 {
                     result.line1 = result.line1 + " ";
@@ -3466,7 +3464,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             }
             else if (match_countistwo)
             {
-                result.line1 = " Numbers " + (5 - 3).ToString() + " found ";
+                result.line1 = " Numbers " + 2 + " found ";
                 if (match_count[2] < 10)
                 {
                     result.line1 = result.line1 + " ";
@@ -3479,7 +3477,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             }
             else if (match_countisthree)
             {
-                result.line1 = " Numbers " + (5 - 2).ToString() + " found ";
+                result.line1 = " Numbers " + 3 + " found ";
                 if (match_count[3] < 10)
                 {
                     result.line1 = result.line1 + " ";
@@ -3492,7 +3490,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             }
             else if (match_countisfour)
             {
-                result.line1 = " Numbers " + (5 - 1).ToString() + " found ";
+                result.line1 = " Numbers " + 4 + " found ";
                 if (match_count[4] < 10)
                 {
                     result.line1 = result.line1 + " ";
@@ -3505,7 +3503,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             }
             else if (match_countisfive)
             {
-                result.line1 = " Numbers " + (5 - 0).ToString() + " found ";
+                result.line1 = " Numbers " + 5 + " found ";
                 if (match_count[5] < 10)
                 {
                     result.line1 = result.line1 + " ";
