@@ -529,7 +529,7 @@ namespace Lottery_C_Sharp
 			{
 				for (j = 1; j <= 7; j++)
 				{
-					for (int k = (int) (j + 1); k <= 7; k++)
+					for (int k = j + 1; k <= 7; k++)
 					{
 						if (nums[i, j] > nums[i, k] && nums[i, j] != 0 && nums[i, k] != 0)
 						{
@@ -3542,8 +3542,8 @@ namespace Lottery_C_Sharp
 			// that half, so 3400 of 3500 gives about 2.86.
 			f1 = (float) (rng_max * 7) / 2;
 			
-			f2 = (float) (f1 - rng_less_than_half) / f1 * 100;
-			float f3 = (float) (f1 - rng_greater_than_half) / f1 * 100;
+			f2 = (f1 - rng_less_than_half) / f1 * 100;
+			float f3 = (f1 - rng_greater_than_half) / f1 * 100;
 			buffer = "Half of number range (" + NUMLIMIT + " / 2) = " + midpoint + "\r\n\r\n";
 			buffer = buffer + "Less than or equal to " + midpoint + " = " + rng_less_than_half + "\r\n\r\n";
 			buffer = buffer + "- percent from half of total = " + f2 + "\r\n\r\n";
@@ -4935,7 +4935,7 @@ namespace Lottery_C_Sharp
 			
 			for (i = 1; i <= XLIMIT; i++)
 			{
-				sortnums[i, 1] = (int) i;
+				sortnums[i, 1] = i;
 				sortnums[i, 2] = numstotal[i];
 			}
 			
@@ -4950,8 +4950,8 @@ namespace Lottery_C_Sharp
 						int swap2 = sortnums[i, 2];
 						sortnums[i, 1] = sortnums[j, 1];
 						sortnums[i, 2] = sortnums[j, 2];
-						sortnums[j, 1] = (int) swap1;
-						sortnums[j, 2] = (int) swap2;
+						sortnums[j, 1] = swap1;
+						sortnums[j, 2] = swap2;
 					}
 				}
 			}
@@ -4969,8 +4969,8 @@ namespace Lottery_C_Sharp
 							int swap2 = sortnums[i, 2];
 							sortnums[i, 1] = sortnums[j, 1];
 							sortnums[i, 2] = sortnums[j, 2];
-							sortnums[j, 1] = (int) swap1;
-							sortnums[j, 2] = (int) swap2;
+							sortnums[j, 1] = swap1;
+							sortnums[j, 2] = swap2;
 							break;
 						}
 					}
@@ -4990,8 +4990,8 @@ namespace Lottery_C_Sharp
 							int swap2 = sortnums[i, 2];
 							sortnums[i, 1] = sortnums[j, 1];
 							sortnums[i, 2] = sortnums[j, 2];
-							sortnums[j, 1] = (int) swap1;
-							sortnums[j, 2] = (int) swap2;
+							sortnums[j, 1] = swap1;
+							sortnums[j, 2] = swap2;
 						}
 					}
 				}
@@ -5058,7 +5058,7 @@ namespace Lottery_C_Sharp
 			}
 			for (i = 1; i <= numofruns; i++)
 			{
-				num = (int) i * NUMSSORTRANGE;
+				num = i * NUMSSORTRANGE;
 				if (skip_toset)
 				{
 					num = draws;
@@ -5201,8 +5201,8 @@ namespace Lottery_C_Sharp
 						int swap2 = array[i, 2];
 						array[i, 1] = array[j, 1];
 						array[i, 2] = array[j, 2];
-						array[j, 1] = (int) swap1;
-						array[j, 2] = (int) swap2;
+						array[j, 1] = swap1;
+						array[j, 2] = swap2;
 					}
 				}
 			}
@@ -5293,7 +5293,7 @@ namespace Lottery_C_Sharp
 				
 				for (j = 1; j <= NUMLIMIT; j++)
 				{
-					sortnums[j, 1] = (int) j;
+					sortnums[j, 1] = j;
 					sortnums[j, 2] = numstotal[j];
 				}
 				
@@ -5308,8 +5308,8 @@ namespace Lottery_C_Sharp
 							swap2 = sortnums[j, 2];
 							sortnums[j, 1] = sortnums[k, 1];
 							sortnums[j, 2] = sortnums[k, 2];
-							sortnums[k, 1] = (int) swap1;
-							sortnums[k, 2] = (int) swap2;
+							sortnums[k, 1] = swap1;
+							sortnums[k, 2] = swap2;
 						}
 					}
 				}
@@ -5364,7 +5364,7 @@ namespace Lottery_C_Sharp
 						// was counted.
 						if ((nums[i, j] == 0 ? 40 : nums[i, j]) == sortnums[k, 1])
 						{
-							numsrank[i, j] = (int) k;
+							numsrank[i, j] = k;
 						}
 					}
 				}
@@ -5477,7 +5477,7 @@ namespace Lottery_C_Sharp
 				{
 					// Integer division truncates. For example, a rank sum of 130 over 7 draws
 					// gives 18.
-					numsrankavg[j] = (int) (numsranktot[j] / tot);
+					numsrankavg[j] = numsranktot[j] / tot;
 				}
 				// The averages over the last 84 draws, 12 runs of 7, are the ones kept for
 				// combos_find2. This needs at least 84 draws.
@@ -5485,7 +5485,7 @@ namespace Lottery_C_Sharp
 				{
 					for (j = 1; j <= NUMSSORTRANGE; j++)
 					{
-						combosrankavg[j] = (int) numsrankavg[j];
+						combosrankavg[j] = numsrankavg[j];
 					}
 					combos_drawstosort = draws;
 				}
@@ -5589,7 +5589,7 @@ namespace Lottery_C_Sharp
 			}
 			for (i = 1; i <= numofruns; i++)
 			{
-				num = (int) i * XLIMIT;
+				num = i * XLIMIT;
 				if (skip_toset)
 				{
 					num = draws;

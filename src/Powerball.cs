@@ -676,7 +676,7 @@ namespace Lottery_C_Sharp
                     }
                     line = line + "  " + xball[i].ToString();
                     // A bonus ball of 0 is rejected, unlike a main number.
-                    if (xball[i] < 1 || xball[i] > Convert.ToInt32(Powerball.XLIMIT))
+                    if (xball[i] < 1 || xball[i] > Powerball.XLIMIT)
                     {
                         m_breakend = true;
                     }
@@ -3529,7 +3529,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
             for (k = 0; k <= 5; k++)
             {
-                result.percent[k] = (float)match_count[k] / (float)combos_total * 100;
+                result.percent[k] = (float)match_count[k] / combos_total * 100;
                 result.line1 = result.line1 + k.ToString() + " = " + result.percent[k].ToString("F") + "%   ";
             }
         }
@@ -3781,7 +3781,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             for (i = 1; i <= 40; i++)
             {
                 sortnums[i, 1] = Convert.ToInt32(i);
-                sortnums[i, 2] = Convert.ToInt32(numstotal[i]);
+                sortnums[i, 2] = numstotal[i];
             }
 
             for (i = 1; i <= 40; i++)
@@ -3956,8 +3956,8 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
             // Compares the least-drawn and most-drawn totals with the expected average, as
             // percentages of that average.
-            f1 = ((float)rng_avg - (float)sortnums[1, 2]) / rng_avg * 100;
-            f2 = ((float)sortnums[40, 2] - (float)rng_avg) / rng_avg * 100;
+            f1 = ((float)rng_avg - sortnums[1, 2]) / rng_avg * 100;
+            f2 = ((float)sortnums[40, 2] - rng_avg) / rng_avg * 100;
 
             rng_file.WriteLine("- The actual percent difference of the lowest total from the average = " + f1.ToString() + "\r\n");
             rng_file.WriteLine("- The actual percent difference of the highest total from the average = " + f2.ToString());
