@@ -1040,9 +1040,7 @@ namespace Lottery_C_Sharp
 								flag = false;
 							}
 						}
-						int n1 = matches_array[i, totals];
-						int n2 = matches_array[j, totals];
-						if (n1 != n2)
+						if (matches_array[i, totals] != matches_array[j, totals])
 						{
 							flag = false;
 						}
@@ -3333,8 +3331,6 @@ namespace Lottery_C_Sharp
 			rng_bottom_half_GT = 0;
 			rng_top_half_GT = 0;
 			
-			int side1 = NUMLIMIT;
-
 			long temp = 0;
 			// For example, rng_max 1000 gives 7000 numbers and an expected 7000/45 = 155 per
 			// number.
@@ -3363,7 +3359,7 @@ namespace Lottery_C_Sharp
 					// half.
 					if (temp <= rng_count / 2)
 					{
-						if (nums_rng[i, j] > side1 / 2)
+						if (nums_rng[i, j] > NUMLIMIT / 2)
 						{
 							rng_greater_than_half++;
 							rng_bottom_half_GT++;
@@ -3376,7 +3372,7 @@ namespace Lottery_C_Sharp
 					}
 					else
 					{
-						if (nums_rng[i, j] > side1 / 2)
+						if (nums_rng[i, j] > NUMLIMIT / 2)
 						{
 							rng_greater_than_half++;
 							rng_top_half_GT++;
@@ -3393,7 +3389,7 @@ namespace Lottery_C_Sharp
 		
 		public void random_generator_sort(int rng_max)
 		{
-			long i, j, k;
+			long i, j;
 			for (i = 1; i <= NUMLIMIT; i++)
 			{
 				numstotal[i] = 0;
@@ -3415,8 +3411,7 @@ namespace Lottery_C_Sharp
 			{
 				for (j = (i + 1); j <= NUMLIMIT; j++)
 				{
-					k = 2;
-					if (sortnums[i, k] > sortnums[j, k])
+					if (sortnums[i, 2] > sortnums[j, 2])
 					{
 						long swap1 = sortnums[i, 1];
 						long swap2 = sortnums[i, 2];
@@ -3470,9 +3465,7 @@ namespace Lottery_C_Sharp
 				{
 					buffer += " ";
 				}
-				long j = i;
-				string str1 = j.ToString();
-				buffer = buffer + "  " + str1;
+				buffer = buffer + "  " + i;
 			}
 			outFile.WriteLine("\r\n" + buffer);
 			
@@ -3499,9 +3492,7 @@ namespace Lottery_C_Sharp
 				{
 					buffer += " ";
 				}
-				long j = sortnums[i, 1];
-				string str1 = j.ToString();
-				buffer = buffer + "  " + str1;
+				buffer = buffer + "  " + sortnums[i, 1];
 			}
 			outFile.WriteLine("\r\n" + buffer);
 			
@@ -3528,9 +3519,7 @@ namespace Lottery_C_Sharp
 				{
 					buffer += " ";
 				}
-				long j = sortnums[i, 2];
-				string str1 = j.ToString();
-				buffer = buffer + "  " + str1;
+				buffer = buffer + "  " + sortnums[i, 2];
 			}
 			outFile.WriteLine("\r\n" + buffer + "\r\n");
 			
@@ -4919,7 +4908,7 @@ namespace Lottery_C_Sharp
 		/// </summary>
 		public void sort(int sortdraws)
 		{
-			int i, j, k;
+			int i, j;
 			for (i = 1; i <= XLIMIT; i++)
 			{
 				numstotal[i] = 0;
@@ -4943,8 +4932,7 @@ namespace Lottery_C_Sharp
 			{
 				for (j = (i + 1); j <= XLIMIT; j++)
 				{
-					k = 2;
-					if (sortnums[i, k] > sortnums[j, k])
+					if (sortnums[i, 2] > sortnums[j, 2])
 					{
 						int swap1 = sortnums[i, 1];
 						int swap2 = sortnums[i, 2];
@@ -4958,12 +4946,11 @@ namespace Lottery_C_Sharp
 			
 			for (i = 1; i <= XLIMIT; i++)
 			{
-				k = 1;
-				if (sortnums[i, k] > XLIMIT)
+				if (sortnums[i, 1] > XLIMIT)
 				{
 					for (j = (i + 1); j <= XLIMIT; j++)
 					{
-						if (sortnums[j, k] <= XLIMIT)
+						if (sortnums[j, 1] <= XLIMIT)
 						{
 							int swap1 = sortnums[i, 1];
 							int swap2 = sortnums[i, 2];
@@ -4979,12 +4966,11 @@ namespace Lottery_C_Sharp
 			
 			for (i = 1; i <= XLIMIT; i++)
 			{
-				k = 1;
-				if (sortnums[i, k] > XLIMIT)
+				if (sortnums[i, 1] > XLIMIT)
 				{
 					for (j = (i + 1); j <= XLIMIT; j++)
 					{
-						if (sortnums[j, k] > XLIMIT && sortnums[i, 2] > sortnums[j, 2])
+						if (sortnums[j, 1] > XLIMIT && sortnums[i, 2] > sortnums[j, 2])
 						{
 							int swap1 = sortnums[i, 1];
 							int swap2 = sortnums[i, 2];
@@ -5005,7 +4991,7 @@ namespace Lottery_C_Sharp
 		/// </summary>
 		public void analysisnums()
 		{
-			int i, j, k;
+			int i, j;
 			int num;
 			bool skip_fullset;
 			bool skip_toset;
@@ -5066,8 +5052,7 @@ namespace Lottery_C_Sharp
 				
 				sort(num);
 				
-				k = num;
-				buffer1 = k.ToString();
+				buffer1 = num.ToString();
 				if (skip_toset)
 				{
 					buffer2 = "The Total " + buffer1 + " draws";
@@ -5123,9 +5108,7 @@ namespace Lottery_C_Sharp
 		public void analysis_output(int[,] array, int limit, StreamWriter outFile)
 		{
 			int j;
-			int numbs;
 			string buffer1;
-			string buffer2;
 
 			buffer1 = "Rank     ";
 			for (j = 1; j <= limit; j++)
@@ -5138,9 +5121,7 @@ namespace Lottery_C_Sharp
 				{
 					buffer1 += " ";
 				}
-				numbs = j;
-				buffer2 = numbs.ToString();
-				buffer1 = buffer1 + "  " + buffer2;
+				buffer1 = buffer1 + "  " + j;
 			}
 			outFile.WriteLine("\r\n" + buffer1);
 			
@@ -5155,9 +5136,7 @@ namespace Lottery_C_Sharp
 				{
 					buffer1 += " ";
 				}
-				numbs = array[j, 1];
-				buffer2 = numbs.ToString();
-				buffer1 = buffer1 + "  " + buffer2;
+				buffer1 = buffer1 + "  " + array[j, 1];
 			}
 			outFile.WriteLine("\r\n" + buffer1);
 			
@@ -5172,9 +5151,7 @@ namespace Lottery_C_Sharp
 				{
 					buffer1 += " ";
 				}
-				numbs = array[j, 2];
-				buffer2 = numbs.ToString();
-				buffer1 = buffer1 + "  " + buffer2;
+				buffer1 = buffer1 + "  " + array[j, 2];
 			}
 			outFile.WriteLine("\r\n" + buffer1 + "\r\n");
 		} // end function analysis_output
@@ -5185,17 +5162,14 @@ namespace Lottery_C_Sharp
 		/// </summary>
 		public void bestpicks_output(int[,] array, int limit, int picks, StreamWriter outFile)
 		{
-			int i, j, k;
-			int numbs;
+			int i, j;
 			string buffer1;
-			string buffer2;
 
 			for (i = 1; i <= limit; i++)
 			{
 				for (j = (i + 1); j <= limit; j++)
 				{
-					k = 2;
-					if (array[i, k] < array[j, k])
+					if (array[i, 2] < array[j, 2])
 					{
 						int swap1 = array[i, 1];
 						int swap2 = array[i, 2];
@@ -5221,9 +5195,7 @@ namespace Lottery_C_Sharp
 				{
 					buffer1 += " ";
 				}
-				numbs = j;
-				buffer2 = numbs.ToString();
-				buffer1 = buffer1 + "  " + buffer2;
+				buffer1 = buffer1 + "  " + j;
 			}
 			outFile.WriteLine("\r\n" + buffer1 + "\r\n");
 			
@@ -5238,9 +5210,7 @@ namespace Lottery_C_Sharp
 				{
 					buffer1 += " ";
 				}
-				numbs = array[j, 1];
-				buffer2 = numbs.ToString();
-				buffer1 = buffer1 + "  " + buffer2;
+				buffer1 = buffer1 + "  " + array[j, 1];
 			}
 			outFile.WriteLine(buffer1 + "\r\n");
 			
@@ -5255,9 +5225,7 @@ namespace Lottery_C_Sharp
 				{
 					buffer1 += " ";
 				}
-				numbs = array[j, 2];
-				buffer2 = numbs.ToString();
-				buffer1 = buffer1 + "  " + buffer2;
+				buffer1 = buffer1 + "  " + array[j, 2];
 			}
 			outFile.WriteLine(buffer1 + "\r\n");
 		} // end function bestpicks_output
@@ -5270,10 +5238,8 @@ namespace Lottery_C_Sharp
 		public void analysisnumsrank(bool printresults)
 		{
 			int i, j, k;
-			int tot;
 			int swap1, swap2;
 			string buffer1;
-			string buffer2;
 			for (i = draws; i >= 2; i--)
 			{
 				for (j = 1; j <= NUMLIMIT; j++)
@@ -5301,8 +5267,7 @@ namespace Lottery_C_Sharp
 				{
 					for (k = (j + 1); k <= NUMLIMIT; k++)
 					{
-						int x = 2;
-						if (sortnums[j, x] > sortnums[k, x])
+						if (sortnums[j, 2] > sortnums[k, 2])
 						{
 							swap1 = sortnums[j, 1];
 							swap2 = sortnums[j, 2];
@@ -5316,17 +5281,16 @@ namespace Lottery_C_Sharp
 				
 				for (k = 1; k <= XLIMIT; k++)
 				{
-					tot = XLIMIT - XLIMIT;
-					if (sortnums[tot + k, 1] > XLIMIT)
+					if (sortnums[k, 1] > XLIMIT)
 					{
-						for (j = tot + k + 1; j <= XLIMIT; j++)
+						for (j = k + 1; j <= XLIMIT; j++)
 						{
 							if (sortnums[j, 1] <= XLIMIT)
 							{
-								swap1 = sortnums[tot + k, 1];
-								swap2 = sortnums[tot + k, 2];
-								sortnums[tot + k, 1] = sortnums[j, 1];
-								sortnums[tot + k, 2] = sortnums[j, 2];
+								swap1 = sortnums[k, 1];
+								swap2 = sortnums[k, 2];
+								sortnums[k, 1] = sortnums[j, 1];
+								sortnums[k, 2] = sortnums[j, 2];
 								sortnums[j, 1] = swap1;
 								sortnums[j, 2] = swap2;
 								break;
@@ -5337,17 +5301,16 @@ namespace Lottery_C_Sharp
 
 				for (k = 1; k <= XLIMIT; k++)
 				{
-					tot = XLIMIT - XLIMIT;
-					if (sortnums[tot + k, 1] > XLIMIT)
+					if (sortnums[k, 1] > XLIMIT)
 					{
-						for (j = tot + k + 1; j <= XLIMIT; j++)
+						for (j = k + 1; j <= XLIMIT; j++)
 						{
-							if (sortnums[j, 1] > XLIMIT && sortnums[tot + k, 2] > sortnums[j, 2])
+							if (sortnums[j, 1] > XLIMIT && sortnums[k, 2] > sortnums[j, 2])
 							{
-								swap1 = sortnums[tot + k, 1];
-								swap2 = sortnums[tot + k, 2];
-								sortnums[tot + k, 1] = sortnums[j, 1];
-								sortnums[tot + k, 2] = sortnums[j, 2];
+								swap1 = sortnums[k, 1];
+								swap2 = sortnums[k, 2];
+								sortnums[k, 1] = sortnums[j, 1];
+								sortnums[k, 2] = sortnums[j, 2];
 								sortnums[j, 1] = swap1;
 								sortnums[j, 2] = swap2;
 							}
@@ -5405,9 +5368,7 @@ namespace Lottery_C_Sharp
 						{
 							buffer1 += " ";
 						}
-						tot = numsrank[i, j];
-						buffer2 = tot.ToString();
-						buffer1 = buffer1 + "           " + buffer2;
+						buffer1 = buffer1 + "           " + numsrank[i, j];
 					}
 					outFile.WriteLine(buffer1);
 				}
@@ -5520,9 +5481,7 @@ namespace Lottery_C_Sharp
 					{
 						buffer2 += " ";
 					}
-					tot = numsrankavg[k];
-					buffer1 = tot.ToString();
-					buffer2 = buffer2 + "           " + buffer1;
+					buffer2 = buffer2 + "           " + numsrankavg[k];
 				}
 				outFile.WriteLine(buffer2 + "\r\n");
 				
@@ -5543,7 +5502,7 @@ namespace Lottery_C_Sharp
 		/// </summary>
 		public void analysisxball()
 		{
-			int i, j, k;
+			int i, j;
 			int num;
 			string buffer1;
 			string buffer2;
@@ -5595,8 +5554,7 @@ namespace Lottery_C_Sharp
 					num = draws;
 				}
 				sort(num);
-				k = num;
-				buffer1 = k.ToString();
+				buffer1 = num.ToString();
 				if (skip_toset)
 				{
 					buffer2 = "The Total " + buffer1 + " draws";

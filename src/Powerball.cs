@@ -1308,9 +1308,7 @@ namespace Lottery_C_Sharp
                             }
 
                         }
-                        int test2 = matches_array[k, totals];
-                        int test = matches_array[m, totals];
-                        if (test2 != test)
+                        if (matches_array[k, totals] != matches_array[m, totals])
                         {
                             go_ahead = false;
                         }
@@ -2482,9 +2480,6 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             + "more than 4 numbers between sets of numbers. Fianlly, the results are\r\n"
             + "matched and sorted against the history of drawn numbers.\r\n\r\n"
             + "The speed of this operation depends on the speed of your computer.");
-            string text10 = "Give this a minute to complete.\r\n" + "It depends on the processing speed of your computer.\r\n\r\n" +
-                "You'll be notified when it is done.";
-
 
             combos_find2();
             // -1 means the trim dialog was cancelled. The trim step then does nothing, and the
@@ -2973,9 +2968,6 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 "The results are trimmed according to your input, then matched and sorted\r\n" +
                 "against the total history of drawn numbers.\r\n\r\n" +
                 "The speed of this operation depends on the speed of your computer.");
-            string text10 = "Give this a minute to complete.\r\n" + "It depends on the processing speed of your computer.\r\n\r\n" +
-                "You'll be notified when it is done.";
-
 
             combos_find5();
             combos_condition_output = combos_trim_input(4);
@@ -3788,8 +3780,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             {
                 for (j = i + 1; j <= 40; j++)
                 {
-                    int k = 2;
-                    if (sortnums[i, k] > sortnums[j, k])
+                    if (sortnums[i, 2] > sortnums[j, 2])
                     {
                         long temp = sortnums[i, 1];
                         long temp2 = sortnums[i, 2];
@@ -3810,7 +3801,6 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             long j, len;
             String line;
             String line2;
-            String line3;
 
             float f1, f2;
 
@@ -3847,9 +3837,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 {
                     line2 = line2 + " ";
                 }
-                len = j;
-                line3 = len.ToString();
-                line2 = line2 + "  " + line3;
+                line2 = line2 + "  " + j;
 
 
             }
@@ -3878,9 +3866,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 {
                     line2 = line2 + " ";
                 }
-                len = sortnums[j, 1];
-                line3 = len.ToString();
-                line2 = line2 + "  " + line3;
+                line2 = line2 + "  " + sortnums[j, 1];
 
             }
             rng_file.WriteLine("\r\n" + line2);
@@ -3907,9 +3893,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 {
                     line2 = line2 + " ";
                 }
-                len = sortnums[j, 2];
-                line3 = len.ToString();
-                line2 = line2 + "  " + line3;
+                line2 = line2 + "  " + sortnums[j, 2];
 
             }
 
@@ -5596,10 +5580,10 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 xballtotal[i] = 0;
             }
 
-            int k = draws;
+            int k;
 
             // Any main number or bonus ball of 0 is counted in slot 0, which is never read.
-            for (int i = k; i >= draws - sortdraws + 1; i--)
+            for (int i = draws; i >= draws - sortdraws + 1; i--)
             {
                 for (int j = 1; j <= 6; j++)
                 {
@@ -5626,8 +5610,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             {
                 for (int j = i + 1; j <= XLIMIT; j++)
                 {
-                    int k1 = 2;
-                    if (sortxball[i, k1] > sortxball[j, k1])
+                    if (sortxball[i, 2] > sortxball[j, 2])
                     {
                         temp = sortxball[i, 1];
                         int temp2 = sortxball[i, 2];
@@ -5645,13 +5628,12 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             {
                 // Swaps an out-of-range bonus number with the next in-range one below it.
                 // Repeating this down the table pushes all values above 20 to the end.
-                int j = 1;
-                if (sortxball[i, j] > XBALL_FILTER)
+                if (sortxball[i, 1] > XBALL_FILTER)
                 {
                     k = i + 1;
                     for (; k <= XLIMIT; k++)
                     {
-                        if (sortxball[k, j] <= XBALL_FILTER)
+                        if (sortxball[k, 1] <= XBALL_FILTER)
                         {
                             temp = sortxball[i, 1];
                             int temp2 = sortxball[i, 2];
@@ -5674,13 +5656,12 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             for (int i = 1; i <= XLIMIT; i++)
             {
                 // Orders the moved bonus numbers above 20 by their own totals, least drawn first.
-                int j = 1;
-                if (sortxball[i, j] > XBALL_FILTER)
+                if (sortxball[i, 1] > XBALL_FILTER)
                 {
                     k = i + 1;
                     for (; k <= XLIMIT; k++)
                     {
-                        if (sortxball[k, j] > XBALL_FILTER)
+                        if (sortxball[k, 1] > XBALL_FILTER)
                         {
                             if (sortxball[i, 2] > sortxball[k, 2])
                             {
@@ -5705,8 +5686,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 int j = i + 1;
                 for (; j <= NUMLIMIT; j++)
                 {
-                    int k1 = 2;
-                    if (sortnums[i, k1] > sortnums[j, k1])
+                    if (sortnums[i, 2] > sortnums[j, 2])
                     {
                         temp = sortnums[i, 1];
                         int temp2 = sortnums[i, 2];
@@ -5722,13 +5702,12 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
             for (int i = 1; i <= NUMLIMIT; i++)
             {
-                int j = 1;
-                if (sortnums[i, j] > NUMS_FILTER)
+                if (sortnums[i, 1] > NUMS_FILTER)
                 {
                     k = i + 1;
                     for (; k <= NUMLIMIT; k++)
                     {
-                        if (sortnums[k, j] <= NUMS_FILTER)
+                        if (sortnums[k, 1] <= NUMS_FILTER)
                         {
                             temp = sortnums[i, 1];
                             int temp2 = sortnums[i, 2];
@@ -5748,13 +5727,12 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
             for (int i = 1; i <= NUMLIMIT; i++)
             {
-                int j = 1;
-                if (sortnums[i, j] > NUMS_FILTER)
+                if (sortnums[i, 1] > NUMS_FILTER)
                 {
                     k = i + 1;
                     for (; k <= NUMLIMIT; k++)
                     {
-                        if (sortnums[k, j] > NUMS_FILTER)
+                        if (sortnums[k, 1] > NUMS_FILTER)
                         {
                             if (sortnums[i, 2] > sortnums[k, 2])
                             {
@@ -5844,8 +5822,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
 
 
-                int l = k;
-                string number = l.ToString();
+                string number = k.ToString();
                 if (lastgroup)
                 {
                     groups = "The Total " + number + " draws";
@@ -5971,8 +5948,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             {
                 for (j = i + 1; j <= limit; j++)
                 {
-                    int k1 = 2;
-                    if (array[i, k1] < array[j, k1])
+                    if (array[i, 2] < array[j, 2])
                     {
                         k = array[i, 1];
                         l = array[i, 2];
@@ -6002,9 +5978,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     line1 = line1 + " ";
 
                 }
-                k = i;
-                lines = k.ToString();
-                line1 = line1 + "  " + lines;
+                line1 = line1 + "  " + i;
 
             }
             outFile.WriteLine("\r\n" + line1 + "\r\n");
@@ -6022,9 +5996,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     line1 = line1 + " ";
 
                 }
-                k = array[i, 1];
-                lines = k.ToString();
-                line1 = line1 + "  " + lines;
+                line1 = line1 + "  " + array[i, 1];
 
             }
             outFile.WriteLine(line1 + "\r\n");
@@ -6042,9 +6014,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     line1 = line1 + " ";
 
                 }
-                k = array[i, 2];
-                lines = k.ToString();
-                line1 = line1 + "  " + lines;
+                line1 = line1 + "  " + array[i, 2];
 
             }
             outFile.WriteLine(line1 + "\r\n");
@@ -6083,8 +6053,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 {
                     for (j = i + 1; j <= NUMLIMIT; j++)
                     {
-                        k = 2;
-                        if (sortnums[i, k] > sortnums[j, k])
+                        if (sortnums[i, 2] > sortnums[j, 2])
                         {
                             l = sortnums[i, 1];
                             m = sortnums[i, 2];
@@ -6100,13 +6069,12 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
                 for (i = 1; i <= NUMLIMIT; i++)
                 {
-                    j = 1;
-                    if (sortnums[i, j] > NUMS_FILTER)
+                    if (sortnums[i, 1] > NUMS_FILTER)
                     {
                         k = i + 1;
                         for (; k <= NUMLIMIT; k++)
                         {
-                            if (sortnums[k, j] <= NUMS_FILTER)
+                            if (sortnums[k, 1] <= NUMS_FILTER)
                             {
                                 l = sortnums[i, 1];
                                 m = sortnums[i, 2];
@@ -6126,13 +6094,12 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
                 for (i = 1; i <= NUMLIMIT; i++)
                 {
-                    j = 1;
-                    if (sortnums[i, j] > NUMS_FILTER)
+                    if (sortnums[i, 1] > NUMS_FILTER)
                     {
                         k = i + 1;
                         for (; k <= NUMLIMIT; k++)
                         {
-                            if (sortnums[k, j] > NUMS_FILTER)
+                            if (sortnums[k, 1] > NUMS_FILTER)
                             {
                                 if (sortnums[i, 2] > sortnums[k, 2])
                                 {
@@ -6197,9 +6164,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                             line = line + " ";
                         }
 
-                        k = numsrank[l, m];
-                        string lines = k.ToString();
-                        line = line + "           " + lines;
+                        line = line + "           " + numsrank[l, m];
 
                     }
                     first2.WriteLine(line);
@@ -6219,7 +6184,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
         {
             int i, h, p, k;
             String lines;
-            int l, m, n;
+            int l, n;
             string store;
             bool lastgroup, finalgroup;
             bool printresults = false;
@@ -6270,8 +6235,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     combos_drawstosort = draws;
                 }
 
-                m = k;
-                store = m.ToString();
+                store = k.ToString();
 
                 if (lastgroup)
                 {
@@ -6297,9 +6261,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     {
                         lines = lines + " ";
                     }
-                    m = numsrankavg[i];
-                    store = m.ToString();
-                    lines = lines + "           " + store;
+                    lines = lines + "           " + numsrankavg[i];
 
                 }
                 first2.WriteLine(lines + "\r\n");
@@ -6366,8 +6328,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 }
                 sort(k);
 
-                int l = k;
-                string number = l.ToString();
+                string number = k.ToString();
                 if (lastgroup)
                 {
                     groups = "The Total " + number + " draws";
