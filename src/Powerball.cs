@@ -644,7 +644,7 @@ namespace Lottery_C_Sharp
 
 
                 outputPath = appPath + "\\" + "PB_numbersrangetest.txt";
-                StreamWriter test = new StreamWriter(outputPath);
+                StreamWriter outFile = new StreamWriter(outputPath);
 
                 for (i = 1; i <= draws; i++)
                 {
@@ -689,17 +689,17 @@ namespace Lottery_C_Sharp
                     // printnums is not run.
                     if (m_breakend)
                     {
-                        test.WriteLine(line);           // Write to test file
+                        outFile.WriteLine(line);           // Write to test file
                         inputfilefound = false;
                         line = "Input file for Powerball has out of range numbers\r\n" + "for date " + pbandxb;
                         MessageBox.Show(line);
-                        test.Close();
+                        outFile.Close();
                         return;
                     }
 
                 }
 
-                test.Close();
+                outFile.Close();
 
             }
 
@@ -714,10 +714,10 @@ namespace Lottery_C_Sharp
             String line;
             int k, m;
 
-            StreamWriter nums_numbers = new StreamWriter(appPath + "\\PB_numberstest.txt");
+            StreamWriter outFile = new StreamWriter(appPath + "\\PB_numberstest.txt");
 
             line = "Draw  Date         1   2   3   4   5   6  PB\r\n";
-            nums_numbers.WriteLine(line);
+            outFile.WriteLine(line);
             for (k = 1; k <= draws; k++)
             {
                 line = k.ToString() + "  ";
@@ -753,9 +753,9 @@ namespace Lottery_C_Sharp
                 }
                 line = line + "  " + xball[k].ToString();
 
-                nums_numbers.WriteLine(line);
+                outFile.WriteLine(line);
             }
-            nums_numbers.Close();
+            outFile.Close();
         }
         /// <summary>
         /// Sorts each draw's six numbers in ascending order and rewrites its date. Zero slots are
@@ -901,7 +901,7 @@ namespace Lottery_C_Sharp
                         {
 
                             // Opens in append mode, so the new draw goes after the existing lines.
-                            StreamWriter article = new StreamWriter(outputPath, true);
+                            StreamWriter outFile = new StreamWriter(outputPath, true);
                             // The in-memory arrays are updated too, so analyses in the same
                             // session see the new draw without a reload.
                             draws++;
@@ -950,8 +950,8 @@ namespace Lottery_C_Sharp
                             }
                             numbers = numbers + "  " + xball[draws].ToString();
 
-                            article.WriteLine(numbers);
-                            article.Close();
+                            outFile.WriteLine(numbers);
+                            outFile.Close();
                             MessageBox.Show("Your Powerball input file should be updated now.");
 
                             loop = false;
@@ -1927,13 +1927,13 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
             if (savefile.ShowDialog() == DialogResult.OK)
             {
-                StreamWriter N1 = new StreamWriter(savefile.OpenFile());
+                StreamWriter outFile = new StreamWriter(savefile.OpenFile());
 
                 string path = savefile.FileName;
 
                 line2 = combos_headers;
 
-                N1.WriteLine(line2);
+                outFile.WriteLine(line2);
                 for (i = 1; i <= combos_total; i++)
                 {
                     // Pads the rank to a width of 5.
@@ -1966,9 +1966,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     }
                     line2 = line2 + "    Matches " + best_combos[i, 7] + " numbers "
                     + best_combos[i, 8] + " numbers of times";
-                    N1.WriteLine(line2);
+                    outFile.WriteLine(line2);
                 }
-                N1.Close();
+                outFile.Close();
                 line2 = "Press YES to check the current winning numbers\r\nagainst the results of this operation.\r\n\r\n" + "Press NO to just view the file.";
                 if (MessageBox.Show(line2, "Check results against current winning numbers?",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question)
@@ -2192,13 +2192,13 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
         /// </summary>
         private void combos_files_print(string filename, int total)
         {
-            StreamWriter store = new StreamWriter(appPathAll + "\\numbers\\" + filename);
-            store.WriteLine(total.ToString());
+            StreamWriter outFile = new StreamWriter(appPathAll + "\\numbers\\" + filename);
+            outFile.WriteLine(total.ToString());
             for (int k = 1; k <= combos_files_total; k++)
             {
-                store.WriteLine(combos_files[k]);
+                outFile.WriteLine(combos_files[k]);
             }
-            store.Close();
+            outFile.Close();
         }
 
         private void combos_files_read(string filename)
@@ -2280,11 +2280,11 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             int i, j, k;
             String line;
 
-            StreamWriter num1 = new StreamWriter(path);
+            StreamWriter outFile = new StreamWriter(path);
 
             line = "These combinations were generated from the the total possible for the 5 pick numbers for the game specified.\r\n\r\n";
             line = line + "Rank          Numbers 1-5\r\n\r\n";
-            num1.WriteLine(line);
+            outFile.WriteLine(line);
 
             for (i = 1; i <= combos_total; i++)
             {
@@ -2329,9 +2329,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     line = line + "  ";
                     line = line + all_combos[i, j].ToString();
                 }
-                num1.WriteLine(line);
+                outFile.WriteLine(line);
             }
-            num1.Close();
+            outFile.Close();
         }
         /// <summary>
         /// Writes the current buffer as one chunk file. Ranks start at all_nums_count, which then
@@ -2343,7 +2343,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
             string line;
 
-            StreamWriter num1 = new StreamWriter(path);
+            StreamWriter outFile = new StreamWriter(path);
 
             i = all_nums_count;
             j = 1;
@@ -2389,13 +2389,13 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     line = line + "  ";
                     line = line + all_combos[j, k].ToString();
                 }
-                num1.WriteLine(line);
+                outFile.WriteLine(line);
                 i++;
                 j++;
             }
 
             all_nums_count = all_nums_count + combos_total;
-            num1.Close();
+            outFile.Close();
         }
         /// <summary>
         /// Writes the trimmed and matched full list with its match columns, followed by a time
@@ -2407,11 +2407,11 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             String line;
 
 
-            StreamWriter num1 = new StreamWriter(path);
+            StreamWriter outFile = new StreamWriter(path);
 
             line = "These combinations were generated from the the total possible for the 6 pick numbers for the game specified.\r\n\r\n";
             line = line + "Rank          Numbers 1-6\r\n\r\n";
-            num1.WriteLine(line);
+            outFile.WriteLine(line);
             for (long i = 1; i <= all_combos_total; i++)
             {
                 long k = i;
@@ -2457,13 +2457,13 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 }
                 line = line + "    Matches " + all_combos_nums[k, 7].ToString() + " numbers "
                     + all_combos_nums[k, 8].ToString() + " numbers of times";
-                num1.WriteLine(line);
+                outFile.WriteLine(line);
             }
             
 
             string s = DateTime.Now.ToString(@"MM\/dd\/yyyy h\:mm tt");
-            num1.WriteLine("\r\n" + s + "\r\n");
-            num1.Close();
+            outFile.WriteLine("\r\n" + s + "\r\n");
+            outFile.Close();
         }
 
         /// <summary>
@@ -3963,9 +3963,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
 
 
-            StreamWriter numbers_sum = new StreamWriter(appPath + "\\PB_diiftest.txt");
+            StreamWriter outFile = new StreamWriter(appPath + "\\PB_diiftest.txt");
 
-            numbers_sum.WriteLine("Row     1     2     3     4     5\r\n");
+            outFile.WriteLine("Row     1     2     3     4     5\r\n");
             for (int i = 1; i <= (RANKROWSTOAVG); i++)
             {
                 line = i.ToString() + "  ";
@@ -3994,11 +3994,11 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     }
                     line = line + lastrankrowdiff[i, j].ToString() + "  ";
                 }
-                numbers_sum.WriteLine(line);
+                outFile.WriteLine(line);
             }
-            numbers_sum.WriteLine("");
-            numbers_sum.WriteLine("");
-            numbers_sum.WriteLine("Row    1     2     3     4     5\r\n");
+            outFile.WriteLine("");
+            outFile.WriteLine("");
+            outFile.WriteLine("Row    1     2     3     4     5\r\n");
             for (int i = 1; i <= (RANKROWSTOAVG); i++)
             {
                 line = i.ToString() + "  ";
@@ -4027,11 +4027,11 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     }
                     line = line + lastrankrowdifftot[i, j].ToString() + "  ";
                 }
-                numbers_sum.WriteLine(line);
+                outFile.WriteLine(line);
             }
 
 
-            numbers_sum.Close();
+            outFile.Close();
 
         }
 
@@ -4707,8 +4707,8 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 line = line + "Set        Numbers 1-6               Matches\r\n\r\n";
             }
 
-            StreamWriter N1 = new StreamWriter(path);
-            N1.WriteLine(line);
+            StreamWriter outFile = new StreamWriter(path);
+            outFile.WriteLine(line);
             {
                 for (i = 1; i <= combos_total; i++)
                 {
@@ -4745,10 +4745,10 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     }
                     line = line + "    Matches " + best_combos[i, 7] + " numbers "
                     + best_combos[i, 8] + " numbers of times";
-                    N1.WriteLine(line);
+                    outFile.WriteLine(line);
                 }
             }
-            N1.Close();
+            outFile.Close();
 
         }
 
@@ -4808,7 +4808,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
             int i, j, k;
 
-            StreamWriter number1 = new StreamWriter(appPath + "\\PB_combosrandom.txt", true);
+            StreamWriter outFile = new StreamWriter(appPath + "\\PB_combosrandom.txt", true);
 
 
             for (i = 1; i <= combos_total; i++)
@@ -4842,9 +4842,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     line = line + "  ";
                     line = line + best_combos[i, j].ToString();
                 }
-                number1.WriteLine(line);
+                outFile.WriteLine(line);
             }
-            number1.Close();
+            outFile.Close();
         }
 
 
@@ -4854,7 +4854,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
             int i, j;
 
-            StreamWriter number1 = new StreamWriter(appPath + "\\PB_combosrandomall.txt");
+            StreamWriter outFile = new StreamWriter(appPath + "\\PB_combosrandomall.txt");
 
 
             for (i = 1; i <= combos_total; i++)
@@ -4889,9 +4889,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 }
                 line = line + "    Matches " + best_combos[i, 6] + " numbers "
                     + best_combos[i, 7] + " numbers of times";
-                number1.WriteLine(line);
+                outFile.WriteLine(line);
             }
-            number1.Close();
+            outFile.Close();
 
         }
         /// <summary>
@@ -4998,9 +4998,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
         {
             int i;
             String lines;
-            StreamWriter number1 = new StreamWriter(appPath + "\\PB_probability.txt");
+            StreamWriter outFile = new StreamWriter(appPath + "\\PB_probability.txt");
             lines = "Probabilities\r\n\r\n";
-            number1.WriteLine(lines);
+            outFile.WriteLine(lines);
             for (i = 1; i <= NUMLIMIT; i++)
             {
                 lines = i.ToString();
@@ -5015,9 +5015,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     lines = lines + " ";
                 }
                 lines = lines + "    " + prob_array[i].prob.ToString() + " %";
-                number1.WriteLine(lines);
+                outFile.WriteLine(lines);
             }
-            number1.Close();
+            outFile.Close();
         }
         /// <summary>
         /// Returns 1 for any x below 2.
@@ -5457,10 +5457,10 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
         public void check_matches_history_output()
         {
             String line;
-            StreamWriter number1 = new StreamWriter(appPath + "\\PB_checkmatcheshistory.txt");
+            StreamWriter outFile = new StreamWriter(appPath + "\\PB_checkmatcheshistory.txt");
 
             line = "Draw  Date        Numbers 1 thru 6        PB    Check matches for all the Powerball draws prior to the listed date\r\n\r\n";
-            number1.WriteLine(line);
+            outFile.WriteLine(line);
             for (int i = 1; i <= draws; i++)
             {
                 line = i.ToString() + "  ";
@@ -5495,10 +5495,10 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 line = line + "  " + xball[i].ToString();
                 line = line + "    " + check_matches_hist[i];
 
-                number1.WriteLine(line);
+                outFile.WriteLine(line);
             }
 
-            number1.Close();
+            outFile.Close();
         }
         /// <summary>
         /// Asks how many of the latest draws to sort, from 1 to draws. Returns -1 when the dialog
@@ -5760,21 +5760,21 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             bool lastgroup, finalgroup;
             String line, groups;
 
-            StreamWriter first = new StreamWriter(appPath + "\\PB_numbersanalysis.txt");
+            StreamWriter outFile = new StreamWriter(appPath + "\\PB_numbersanalysis.txt");
 
 
-            first.WriteLine("These sorted draws are in sets of 7.");
-            first.WriteLine("That is because there are 40 numbers to choose from.");
-            first.WriteLine("And 6 (numbers per draw) times 7 = 42 (close to 40).");
-            first.WriteLine("This gives a good look at how often numbers are showing up.\r\n");
-            first.WriteLine("In Notepad, go to Format, and turn off Word Wrap to see the numbers properly.\r\n\r\n");
+            outFile.WriteLine("These sorted draws are in sets of 7.");
+            outFile.WriteLine("That is because there are 40 numbers to choose from.");
+            outFile.WriteLine("And 6 (numbers per draw) times 7 = 42 (close to 40).");
+            outFile.WriteLine("This gives a good look at how often numbers are showing up.\r\n");
+            outFile.WriteLine("In Notepad, go to Format, and turn off Word Wrap to see the numbers properly.\r\n\r\n");
 
 
 
             line = "             Least Drawn                                                               ";
             line = line + "                                                                                    ";
             line = line + "                        Most Drawn ";
-            first.WriteLine(line + "\r\n");
+            outFile.WriteLine(line + "\r\n");
 
             for (int i = 1; i <= NUMLIMIT; i++)
             {
@@ -5840,7 +5840,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
 
 
-                first.WriteLine("\r\n" + groups);
+                outFile.WriteLine("\r\n" + groups);
                 for (int j = 1; j <= NUMLIMIT; j++)
                 {
                     if (j <= 20)
@@ -5856,7 +5856,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                         bestpicksnums5[sortnums[j, 1], 2]++;
                     }
                 }
-                analysis_output(sortnums, NUMS_FILTER, first);
+                analysis_output(sortnums, NUMS_FILTER, outFile);
 
                 if (i == groups2 && !lastgroup && finalgroup)
                 {
@@ -5870,11 +5870,11 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
 
             }
-            bestpicks_output(bestpicksnums20, NUMS_FILTER, 20, first);
-            bestpicks_output(bestpicksnums10, NUMS_FILTER, 10, first);
-            bestpicks_output(bestpicksnums5, NUMS_FILTER, 5, first);
+            bestpicks_output(bestpicksnums20, NUMS_FILTER, 20, outFile);
+            bestpicks_output(bestpicksnums10, NUMS_FILTER, 10, outFile);
+            bestpicks_output(bestpicksnums5, NUMS_FILTER, 5, outFile);
 
-            first.Close();
+            outFile.Close();
         }
 
 
@@ -6147,13 +6147,13 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             if (printresults)
             {
                 String line;
-                StreamWriter first2 = new StreamWriter(appPath + "\\PB_numbersranks.txt");
-                first2.WriteLine("These are the ranks of the draws from the sorted draws.");
-                first2.WriteLine("For each date, the sorted draws are found for all the dates prior to that date.");
-                first2.WriteLine("Then the rank of each date's drawn numbers in the sorted draws is found for each date from the sorted draws.\r\n ");
-                first2.WriteLine("In Notepad, go to Format, and turn off Word Wrap to see the numbers properly.\r\n\r\n");
-                first2.WriteLine("                     1st          2nd          3rd          4th          5th          6th");
-                first2.WriteLine("                  Position     Position     Position     Position     Position     Position\r\n");
+                StreamWriter outFile = new StreamWriter(appPath + "\\PB_numbersranks.txt");
+                outFile.WriteLine("These are the ranks of the draws from the sorted draws.");
+                outFile.WriteLine("For each date, the sorted draws are found for all the dates prior to that date.");
+                outFile.WriteLine("Then the rank of each date's drawn numbers in the sorted draws is found for each date from the sorted draws.\r\n ");
+                outFile.WriteLine("In Notepad, go to Format, and turn off Word Wrap to see the numbers properly.\r\n\r\n");
+                outFile.WriteLine("                     1st          2nd          3rd          4th          5th          6th");
+                outFile.WriteLine("                  Position     Position     Position     Position     Position     Position\r\n");
                 for (l = 2; l <= draws; l++)
                 {
                     line = drawdate[l];
@@ -6167,9 +6167,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                         line = line + "           " + numsrank[l, m];
 
                     }
-                    first2.WriteLine(line);
+                    outFile.WriteLine(line);
                 }
-                first2.Close();
+                outFile.Close();
             }
 
 
@@ -6189,9 +6189,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             bool lastgroup, finalgroup;
             bool printresults = false;
             analysisnumsrank(printresults);
-            StreamWriter first2 = new StreamWriter(appPath + "\\PB_numbersranksaverages.txt");
-            first2.WriteLine("These are the average ranks from the numbers ranks.\r\n");
-            first2.WriteLine("In Notepad, go to Format, and turn off Word Wrap to see the numbers properly.\r\n\r\n");
+            StreamWriter outFile = new StreamWriter(appPath + "\\PB_numbersranksaverages.txt");
+            outFile.WriteLine("These are the average ranks from the numbers ranks.\r\n");
+            outFile.WriteLine("In Notepad, go to Format, and turn off Word Wrap to see the numbers properly.\r\n\r\n");
             p = draws / 7;
             lastgroup = false;
             if (p * 7 < draws)
@@ -6249,10 +6249,10 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 {
                     lines = "The Last " + store + " draws";
                 }
-                first2.WriteLine(lines + "\r\n");
+                outFile.WriteLine(lines + "\r\n");
 
-                first2.WriteLine("                     1st          2nd          3rd          4th          5th          6th");
-                first2.WriteLine("                  Position     Position     Position     Position     Position     Position\r\n");
+                outFile.WriteLine("                     1st          2nd          3rd          4th          5th          6th");
+                outFile.WriteLine("                  Position     Position     Position     Position     Position     Position\r\n");
 
                 lines = "          ";
                 for (i = 1; i <= 6; i++)
@@ -6264,14 +6264,14 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     lines = lines + "           " + numsrankavg[i];
 
                 }
-                first2.WriteLine(lines + "\r\n");
+                outFile.WriteLine(lines + "\r\n");
                 if (n == p && !lastgroup && finalgroup)
                 {
                     n--;
                     lastgroup = true;
                 }
             }
-            first2.Close();
+            outFile.Close();
         }
         /// <summary>
         /// Same window scheme as analysisnums, but for the bonus ball in steps of 20 draws,
@@ -6282,14 +6282,14 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             bool lastgroup, finalgroup;
             String line, groups;
 
-            StreamWriter first = new StreamWriter(appPath + "\\PB_powerballanalysis.txt");
+            StreamWriter outFile = new StreamWriter(appPath + "\\PB_powerballanalysis.txt");
 
-            first.WriteLine("These sorted draws are in sets of 20.");
-            first.WriteLine("That is because there are 20 numbers to choose from.");
-            first.WriteLine("This gives a good look at how often numbers are showing up.\r\n");
-            first.WriteLine("In Notepad, go to Format, and turn off Word Wrap to see the numbers properly.\r\n\r\n");
+            outFile.WriteLine("These sorted draws are in sets of 20.");
+            outFile.WriteLine("That is because there are 20 numbers to choose from.");
+            outFile.WriteLine("This gives a good look at how often numbers are showing up.\r\n");
+            outFile.WriteLine("In Notepad, go to Format, and turn off Word Wrap to see the numbers properly.\r\n\r\n");
             line = "             Least Drawn                                                                         Most Drawn ";
-            first.WriteLine(line + "\r\n");
+            outFile.WriteLine(line + "\r\n");
 
             for (int i = 1; i <= XLIMIT; i++)
             {
@@ -6343,7 +6343,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 }
 
 
-                first.WriteLine("\r\n" + groups);
+                outFile.WriteLine("\r\n" + groups);
 
                 for (int j = 1; j <= XBALLSORTRANGE; j++)
                 {
@@ -6360,7 +6360,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                         bestpicksxball5[sortxball[j, 1], 2]++;
                     }
                 }
-                analysis_output(sortxball, XBALLSORTRANGE, first);
+                analysis_output(sortxball, XBALLSORTRANGE, outFile);
 
                 if (i == groups2 && !lastgroup && finalgroup)
                 {
@@ -6368,11 +6368,11 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     lastgroup = true;
                 }
             }
-            bestpicks_output(bestpicksxball15, XBALLSORTRANGE, 15, first);
-            bestpicks_output(bestpicksxball10, XBALLSORTRANGE, 10, first);
-            bestpicks_output(bestpicksxball5, XBALLSORTRANGE, 5, first);
+            bestpicks_output(bestpicksxball15, XBALLSORTRANGE, 15, outFile);
+            bestpicks_output(bestpicksxball10, XBALLSORTRANGE, 10, outFile);
+            bestpicks_output(bestpicksxball5, XBALLSORTRANGE, 5, outFile);
 
-            first.Close();
+            outFile.Close();
         }
 
         /// <summary>
@@ -6391,8 +6391,8 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             lines = "These are the Powerball sorted totals for the range chosen from the least drawn to the most drawn.\r\n\r\n";
             lines = lines + "Rank     Numbers 1-6   Totals      Power ball   Totals\r\n\r\n";
             paths = paths + "\\PB_sortnums.txt";
-            StreamWriter N1 = new StreamWriter(paths);
-            N1.WriteLine(lines);
+            StreamWriter outFile = new StreamWriter(paths);
+            outFile.WriteLine(lines);
             for (i = 1; i <= 40; i++)
             {
                 lines = i.ToString();
@@ -6438,9 +6438,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     }
                     lines = lines + sortxball[i, 2].ToString();
                 }
-                N1.WriteLine(lines);
+                outFile.WriteLine(lines);
             }
-            N1.Close();
+            outFile.Close();
             System.Diagnostics.Process.Start("Notepad.exe", paths);
         }
     }
