@@ -552,7 +552,7 @@ namespace Lottery_C_Sharp
         public void readnums()
         {
             int i, j;
-            bool m_breakend;
+            bool out_of_range;
             String line;
 
             string[] split = new string[20];
@@ -588,7 +588,7 @@ namespace Lottery_C_Sharp
 
             if (inputfilefound)
             {
-                string pbandxb;
+                string date;
                 StreamReader Reader = new StreamReader(outputPath);
                 // Counts up from 1 for each data line and is decremented after the loop, so it
                 // ends equal to the number of draws read.
@@ -648,19 +648,19 @@ namespace Lottery_C_Sharp
 
                 for (i = 1; i <= draws; i++)
                 {
-                    m_breakend = false;
+                    out_of_range = false;
                     line = drawdate[i];
-                    pbandxb = drawdate[i];
+                    date = drawdate[i];
                     for (j = 1; j <= 6; j++)
                     {
                         // The lower bound is 0, not 1, because 0 marks an empty main-number slot.
                         if (nums[i, j] < 0 || nums[i, j] > Powerball.NUMLIMIT)
                         {
-                            m_breakend = true;
+                            out_of_range = true;
                         }
                         else if (i > Powerball.LAST_CHANGE_DRAW_NUMBER && nums[i, j] > Powerball.NUMS_FILTER)
                             {
-                                m_breakend = true;
+                                out_of_range = true;
                             }
 
 
@@ -678,20 +678,20 @@ namespace Lottery_C_Sharp
                     // A bonus ball of 0 is rejected, unlike a main number.
                     if (xball[i] < 1 || xball[i] > Powerball.XLIMIT)
                     {
-                        m_breakend = true;
+                        out_of_range = true;
                     }
                     else if (i > Powerball.LAST_CHANGE_DRAW_NUMBER && xball[i] > Powerball.XBALL_FILTER)
                     {
-                        m_breakend = true;
+                        out_of_range = true;
                     }
                     // The first bad draw is written to PB_numbersrangetest.txt, then loading stops
                     // with inputfilefound false. update() refuses manual entry in that state, and
                     // printnums is not run.
-                    if (m_breakend)
+                    if (out_of_range)
                     {
                         outFile.WriteLine(line);           // Write to test file
                         inputfilefound = false;
-                        line = "Input file for Powerball has out of range numbers\r\n" + "for date " + pbandxb;
+                        line = "Input file for Powerball has out of range numbers\r\n" + "for date " + date;
                         MessageBox.Show(line);
                         outFile.Close();
                         return;
@@ -1065,14 +1065,14 @@ namespace Lottery_C_Sharp
 
             for (i = 1; i <= draws; i++)
             {
-                bool temp_bool = false;
+                bool last_pair = false;
                 for (j = i + 1; j <= draws; j++)
                 {
                     // Marks the last pair for this i. The flag columns are set only then, so i ==
                     // draws never sets them.
                     if (j == draws)
                     {
-                        temp_bool = true;
+                        last_pair = true;
                     }
                     for (l = 1; l <= 6; l++)
                     {
@@ -1135,7 +1135,7 @@ namespace Lottery_C_Sharp
                     // After draw i has been paired with every later draw, every stored set is
                     // flagged in its last column. Sets stored so far stop growing their totals. A
                     // set first stored during a later i still counts until that i ends.
-                    if (temp_bool == true)
+                    if (last_pair == true)
                     {
 
                         for (m = 1; m <= matches_2_draws; m++)
@@ -1183,7 +1183,7 @@ namespace Lottery_C_Sharp
             int[,] matches_array, int columns, int totals, int already_totaled)
         {
             int l, k, p, m;
-            int store = 1;
+            int match = 1;
             l = 0;
             for (m = 1; m <= matches_draws; m++)
             {
@@ -1208,7 +1208,7 @@ namespace Lottery_C_Sharp
                 }
                 if (l == matches_count)
                 {
-                    store = m;
+                    match = m;
                     break;
                 }
             }
@@ -1217,9 +1217,9 @@ namespace Lottery_C_Sharp
             // or the last row matched.
             if (l == matches_count)
             {
-                if (matches_array[store, already_totaled] == 0)
+                if (matches_array[match, already_totaled] == 0)
                 {
-                    matches_array[store, totals]++;
+                    matches_array[match, totals]++;
                 }
             }
             else
@@ -1765,10 +1765,10 @@ namespace Lottery_C_Sharp
                 Dialog9_trim_info dialog9 = new Dialog9_trim_info();
                 dialog9.Show();
                 Application.DoEvents();
-                var trim = Task.Factory.StartNew(() => combos_matches());
+                var matching = Task.Factory.StartNew(() => combos_matches());
                 // The task runs off the UI thread. Pumping messages here keeps the progress dialog
                 // repainting until the task finishes.
-                while (!trim.IsCompleted)
+                while (!matching.IsCompleted)
                 {
                     dialog9.progressBar1.Refresh();
                     Application.DoEvents();
@@ -1789,8 +1789,8 @@ namespace Lottery_C_Sharp
                 Dialog9_trim_info dialog9 = new Dialog9_trim_info();
                 dialog9.Show();
                 Application.DoEvents();
-                var trim = Task.Factory.StartNew(() => combos_sort());
-                while (!trim.IsCompleted)
+                var sorting = Task.Factory.StartNew(() => combos_sort());
+                while (!sorting.IsCompleted)
                 {
                     dialog9.progressBar1.Refresh();
                     Application.DoEvents();
@@ -2517,9 +2517,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     + "numbers history for the total draws.");
 
                 dialog9.Activate();
-                var trim3 = Task.Factory.StartNew(() => combos_matches());
+                var matching = Task.Factory.StartNew(() => combos_matches());
 
-                while (!trim3.IsCompleted)
+                while (!matching.IsCompleted)
                 {
                     dialog9.progressBar1.Refresh();
                     Application.DoEvents();
@@ -2662,9 +2662,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     + "numbers history for the total draws.");
 
                 dialog9.Activate();
-                var trim3 = Task.Factory.StartNew(() => combos_matches());
+                var matching = Task.Factory.StartNew(() => combos_matches());
 
-                while (!trim3.IsCompleted)
+                while (!matching.IsCompleted)
                 {
                     dialog9.progressBar1.Refresh();
                     Application.DoEvents();
@@ -2892,9 +2892,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
 
                 dialog9.Activate();
-                var trim3 = Task.Factory.StartNew(() => combos_matches());
+                var matching = Task.Factory.StartNew(() => combos_matches());
 
-                while (!trim3.IsCompleted)
+                while (!matching.IsCompleted)
                 {
                     dialog9.progressBar1.Refresh();
                     Application.DoEvents();
@@ -3003,9 +3003,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     + "numbers history for the total draws.");
 
                 dialog9.Activate();
-                var trim3 = Task.Factory.StartNew(() => combos_matches());
+                var matching = Task.Factory.StartNew(() => combos_matches());
 
-                while (!trim3.IsCompleted)
+                while (!matching.IsCompleted)
                 {
                     dialog9.progressBar1.Refresh();
                     Application.DoEvents();
@@ -3192,9 +3192,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
                 int i = 0;
                 Combos_check_analyze_results[] result = new Combos_check_analyze_results[draws + 1];
-                Task[] continu = new Task[draws];
+                Task[] taskArray = new Task[draws];
 
-                for (int m = 0; m < continu.Length; m++)
+                for (int m = 0; m < taskArray.Length; m++)
                 {
                     i++;
                     // Index 0 is unused, so numbers 1–5 go in slots 1–5 of a 6-slot array.
@@ -3208,9 +3208,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     var res = result[i];
                     // Each task gets its own array and results object, so the tasks write to
                     // separate data.
-                    continu[m] = Task.Factory.StartNew(obj => random_analyze_task(test_nums, ref res), m);
+                    taskArray[m] = Task.Factory.StartNew(obj => random_analyze_task(test_nums, ref res), m);
                 }
-                Task.WaitAll(continu);
+                Task.WaitAll(taskArray);
                 random_analyze_output(ref result);
 
             }
@@ -3532,7 +3532,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
         public void random_analyze_output2(ref int[,] max_nums, ref float[,] pcts)
         {
             String outputPath;
-            float[] store = new float[8 + 1];
+            float[] matches_avgs = new float[8 + 1];
             string line;
             outputPath = appPath;
             outputPath += "\\PB_randomanalyze.txt";
@@ -3548,11 +3548,11 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             line = line + "Draws    Maximum matches found                                        " +
                 "Percentages of matches.\r\n\r\n";
             rng_file.WriteLine(line);
-            float avg_temp = 0;
+            float matches_avg = 0;
 
             for (int i = 0; i <= 8; i++)
             {
-                store[i] = 0;
+                matches_avgs[i] = 0;
             }
             for (int i = 1; i <= draws; i++)
             {
@@ -3586,7 +3586,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 }
                 line = line + max_nums[i, 2].ToString() + " numbers of times  ";
                 line = line + "average match = " + pcts[i, 1].ToString("F");
-                avg_temp = avg_temp + pcts[i, 1];
+                matches_avg = matches_avg + pcts[i, 1];
 
 
                 line = line + "  Matches:  ";
@@ -3598,19 +3598,19 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
                 for (int j = 2; j <= 8; j++)
                 {
-                    store[j] = store[j] + pcts[i, j];
+                    matches_avgs[j] = matches_avgs[j] + pcts[i, j];
                 }
 
                 rng_file.WriteLine(line);
             }
             // Averages over the draw count. With no draws this divides by zero.
-            avg_temp = avg_temp / draws;
-            line = "\r\nMatch number average = " + avg_temp.ToString("F") + "  Matches averages =  ";
+            matches_avg = matches_avg / draws;
+            line = "\r\nMatch number average = " + matches_avg.ToString("F") + "  Matches averages =  ";
 
             for (int j = 2; j <= 8; j++)
             {
-                store[j] = store[j] / draws;
-                line = line + (j - 2).ToString() + " = " + store[j].ToString("F") + "%  ";
+                matches_avgs[j] = matches_avgs[j] / draws;
+                line = line + (j - 2).ToString() + " = " + matches_avgs[j].ToString("F") + "%  ";
             }
             rng_file.WriteLine(line);
             rng_file.Close();
@@ -3619,7 +3619,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
         public void random_analyze_output(ref Combos_check_analyze_results[] result)
         {
             String outputPath;
-            float[] store = new float[5 + 1];
+            float[] matches_avgs = new float[5 + 1];
             string line;
             outputPath = appPath;
             outputPath += "\\PB_randomanalyze.txt";
@@ -3634,11 +3634,11 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             line = line + "previously drawn numbers (1-5 matches) no more than 30% of the time.\r\n\r\n\r\n";
             line = line + "Draws    Maximum matches found                                        Percentages of matches.\r\n\r\n";
             rng_file.WriteLine(line);
-            float avg_temp = 0;
+            float matches_avg = 0;
 
             for (int i = 0; i <= 5; i++)
             {
-                store[i] = 0;
+                matches_avgs[i] = 0;
             }
             for (int i = 1; i <= draws; i++)
             {
@@ -3662,22 +3662,22 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 }
 
                 line = line + "   " + result[i].line1;
-                avg_temp = avg_temp + result[i].avg;
+                matches_avg = matches_avg + result[i].avg;
 
                 for (int j = 0; j <= 5; j++)
                 {
-                    store[j] = store[j] + result[i].percent[j];
+                    matches_avgs[j] = matches_avgs[j] + result[i].percent[j];
                 }
 
                 rng_file.WriteLine(line);
             }
-            avg_temp = avg_temp / draws;
-            line = "\r\nMatch number average = " + avg_temp.ToString("F") + "  Matches averages =  ";
+            matches_avg = matches_avg / draws;
+            line = "\r\nMatch number average = " + matches_avg.ToString("F") + "  Matches averages =  ";
 
             for (int j = 0; j <= 5; j++)
             {
-                store[j] = store[j] / draws;
-                line = line + j.ToString() + " = " + store[j].ToString("F") + "%  ";
+                matches_avgs[j] = matches_avgs[j] / draws;
+                line = line + j.ToString() + " = " + matches_avgs[j].ToString("F") + "%  ";
             }
             rng_file.WriteLine(line);
             rng_file.Close();
@@ -4041,8 +4041,8 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
         /// </summary>
         public int combos_trim_input(int condition)
         {
-            String sum_matches1;
-            int sum_matches2 = -1;
+            String matches_num;
+            int trim_limit = -1;
             Dialog1 dialog1 = new Dialog1();
 
             bool repeat = true;
@@ -4058,8 +4058,8 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
                 if (dialog1.ShowDialog() == DialogResult.OK)
                 {
-                    sum_matches1 = dialog1.textBox1.Text;
-                    if (sum_matches1 == "")
+                    matches_num = dialog1.textBox1.Text;
+                    if (matches_num == "")
                     {
                         MessageBox.Show("You must enter a number. Please try again.");
                     }
@@ -4067,7 +4067,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     {
                         try
                         {
-                            int.Parse(sum_matches1);
+                            int.Parse(matches_num);
                         }
                         // Handle condition
                         catch
@@ -4076,8 +4076,8 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                             continue;
                         }
 
-                        sum_matches2 = Convert.ToInt32(sum_matches1);
-                        if (sum_matches2 < 0 || sum_matches2 > condition)
+                        trim_limit = Convert.ToInt32(matches_num);
+                        if (trim_limit < 0 || trim_limit > condition)
                         {
                             MessageBox.Show("Please enter a number between 0 and " + condition.ToString());
                         }
@@ -4085,7 +4085,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                         {
                             repeat = false;
                             dialog1.Close();
-                            return sum_matches2;
+                            return trim_limit;
                         }
                     }
                 }
@@ -4096,7 +4096,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             }
 
             dialog1.Close();
-            return sum_matches2;
+            return trim_limit;
         }
 
         /// <summary>
@@ -4356,11 +4356,11 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             bool match2, match3, match4, match5, match6;
             int match2_count, match3_count, match4_count, match5_count, match6_count;
             int l2, l3, l5;
-            bool valid_entries;
+            bool repeat;
 
             Dialog1 dialog1 = new Dialog1();
-            valid_entries = true;
-            while (valid_entries)
+            repeat = true;
+            while (repeat)
             {
                 dialog1.label1.Text = "Enter your numbers to check for matches with the previously predicted numbers.";
                 dialog1.label2.Text = "Make sure there are spaces between the numbers.";
@@ -4399,7 +4399,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                         }
                         else
                         {
-                            valid_entries = false;
+                            repeat = false;
 
                             counter = 0;
                             for (int i = 0; i <= 6 - 1; i++)
@@ -4412,11 +4412,11 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                                 // Handle condition
                                 catch
                                 {
-                                    valid_entries = true;
+                                    repeat = true;
                                     break;
                                 }
                             }
-                            if (valid_entries)
+                            if (repeat)
                             {
                                 s1 = "Please enter a valid number. Please try again.";
                                 MessageBox.Show(s1);
@@ -4442,41 +4442,41 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
                                 check1[6] = Convert.ToInt32(split[counter]);
 
-                                valid_entries = false;
+                                repeat = false;
                                 for (int i = 1; i <= 6; i++)
                                 {
                                     if (check1[i] < 1 || check1[i] > 40)
                                     {
-                                        valid_entries = true;
+                                        repeat = true;
                                     }
                                 }
 
-                                if (valid_entries)
+                                if (repeat)
                                 {
                                     s1 = "The entered numbers were out of range. Please try again.";
                                     MessageBox.Show(s1);
                                 }
                                 else
                                 {
-                                    valid_entries = false;
+                                    repeat = false;
                                     for (int i = 1; i <= 6; i++)
                                     {
                                         for (int j = i + 1; j <= 6; j++)
                                         {
                                             if (check1[i] == check1[j])
                                             {
-                                                valid_entries = true;
+                                                repeat = true;
                                             }
                                         }
                                     }
-                                    if (valid_entries)
+                                    if (repeat)
                                     {
                                         s1 = "Some of the 6 pick numbers were equal. Please try again.";
                                         MessageBox.Show(s1);
                                     }
                                     else
                                     {
-                                        valid_entries = false;
+                                        repeat = false;
 
                                         match2 = false;
                                         match3 = false;
@@ -5050,11 +5050,11 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             bool match2, match3, match4, match5, match6, match7;
             int match2_count, match3_count, match4_count, match5_count, match6_count, match7_count;
             int l3, l4;
-            bool valid_entries;
+            bool repeat;
 
             Dialog1 dialog1 = new Dialog1();
-            valid_entries = true;
-            while (valid_entries)
+            repeat = true;
+            while (repeat)
             {
                 dialog1.label1.Text = "Enter your numbers to check for matchhes with the previously drawn numbers.";
                 dialog1.label2.Text = "Make sure there are spaces between the numbers.";
@@ -5067,7 +5067,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
                 if (dialog1.ShowDialog() == DialogResult.OK)
                 {
-                bool m_End = false;
+                bool invalid = false;
                 line = dialog1.textBox1.Text;
                 if (line == "")
                 {
@@ -5094,7 +5094,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     else
                     {
                         counter = 0;
-                        m_End = false;
+                        invalid = false;
                         for (int i = 0; i <= 7 - 1; i++)
                         {
                             try
@@ -5104,12 +5104,12 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                             // Handle condition
                             catch
                             {
-                                m_End = true;
+                                invalid = true;
                                 break;
                             }
                             counter++;
                         }
-                        if (m_End)
+                        if (invalid)
                         {
                             s1 = "Please enter valid numbers. Please try again.";
                             MessageBox.Show(s1);
@@ -5124,45 +5124,45 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                                 counter++;
                             }
 
-                            m_End = false;
+                            invalid = false;
                             for (int i = 1; i <= 6; i++)
                             {
                                 if (check1[i] < 1 || check1[i] > 40)
                                 {
-                                    m_End = true;
+                                    invalid = true;
                                 }
                             }
                             if (check1[7] < 1 || check1[7] > 20)
                             {
-                                m_End = true;
+                                invalid = true;
                             }
 
-                            if (m_End)
+                            if (invalid)
                             {
                                 s1 = "The entered numbers were out of range. Please try again.";
                                 MessageBox.Show(s1);
                             }
                             else
                             {
-                                m_End = false;
+                                invalid = false;
                                 for (int i = 1; i <= 6; i++)
                                 {
                                     for (int j = i + 1; j <= 6; j++)
                                     {
                                         if (check1[i] == check1[j])
                                         {
-                                            m_End = true;
+                                            invalid = true;
                                         }
                                     }
                                 }
-                                if (m_End)
+                                if (invalid)
                                 {
                                     s1 = "Some of the 6 pick numbers were equal. Please try again.";
                                     MessageBox.Show(s1);
                                 }
                                 else
                                 {
-                                    valid_entries = false;
+                                    repeat = false;
 
                                     match2 = false;
                                     match3 = false;
@@ -5798,11 +5798,11 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             }
             // For example 100 draws give 14 full windows (up to 98), then one more pass that uses
             // all 100.
-            int groups2 = draws / 7;
+            int numofruns = draws / 7;
 
             lastgroup = false;
 
-            if (groups2 * 7 < draws)
+            if (numofruns * 7 < draws)
             {
                 finalgroup = true;
             }
@@ -5811,7 +5811,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 finalgroup = false;
             }
 
-            for (int i = 1; i <= groups2; i++)
+            for (int i = 1; i <= numofruns; i++)
             {
                 int k = i * 7;
                 if (lastgroup)
@@ -5827,7 +5827,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 {
                     groups = "The Total " + number + " draws";
                 }
-                else if (i == groups2 && !finalgroup)
+                else if (i == numofruns && !finalgroup)
                 {
                     groups = "The Total " + number + " draws";
                 }
@@ -5858,7 +5858,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 }
                 analysis_output(sortnums, NUMS_FILTER, outFile);
 
-                if (i == groups2 && !lastgroup && finalgroup)
+                if (i == numofruns && !lastgroup && finalgroup)
                 {
                     // Repeats the last loop pass once with lastgroup set, so the final window
                     // covers every draw.
@@ -6182,7 +6182,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
         /// </summary>
         public void analysisnumsrankavg()
         {
-            int i, h, p, k;
+            int i, h, numofruns, k;
             String lines;
             int l, n;
             string store;
@@ -6192,9 +6192,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             StreamWriter outFile = new StreamWriter(appPath + "\\PB_numbersranksaverages.txt");
             outFile.WriteLine("These are the average ranks from the numbers ranks.\r\n");
             outFile.WriteLine("In Notepad, go to Format, and turn off Word Wrap to see the numbers properly.\r\n\r\n");
-            p = draws / 7;
+            numofruns = draws / 7;
             lastgroup = false;
-            if (p * 7 < draws)
+            if (numofruns * 7 < draws)
             {
                 finalgroup = true;
             }
@@ -6202,7 +6202,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             {
                 finalgroup = false;
             }
-            for (n = 1; n <= p; n++)
+            for (n = 1; n <= numofruns; n++)
             {
                 for (i = 1; i <= 6; i++)
                 {
@@ -6241,7 +6241,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 {
                     lines = "The Total " + store + " draws";
                 }
-                else if (n == p && !finalgroup)
+                else if (n == numofruns && !finalgroup)
                 {
                     lines = "The Total " + store + " draws";
                 }
@@ -6265,7 +6265,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
                 }
                 outFile.WriteLine(lines + "\r\n");
-                if (n == p && !lastgroup && finalgroup)
+                if (n == numofruns && !lastgroup && finalgroup)
                 {
                     n--;
                     lastgroup = true;
@@ -6306,11 +6306,11 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 bestpicksxball15[i, 1] = i;
                 bestpicksxball15[i, 2] = 0;
             }
-            int groups2 = draws / 20;
+            int numofruns = draws / 20;
 
             lastgroup = false;
 
-            if (groups2 * 20 < draws)
+            if (numofruns * 20 < draws)
             {
                 finalgroup = true;
             }
@@ -6319,7 +6319,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 finalgroup = false;
             }
 
-            for (int i = 1; i <= groups2; i++)
+            for (int i = 1; i <= numofruns; i++)
             {
                 int k = i * 20;
                 if (lastgroup)
@@ -6333,7 +6333,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 {
                     groups = "The Total " + number + " draws";
                 }
-                else if (i == groups2 && !finalgroup)
+                else if (i == numofruns && !finalgroup)
                 {
                     groups = "The Total " + number + " draws";
                 }
@@ -6362,7 +6362,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 }
                 analysis_output(sortxball, XBALLSORTRANGE, outFile);
 
-                if (i == groups2 && !lastgroup && finalgroup)
+                if (i == numofruns && !lastgroup && finalgroup)
                 {
                     i--;
                     lastgroup = true;
