@@ -315,7 +315,7 @@ namespace Lottery_C_Sharp
 		public void readnums()
 		{
 			int i, j;
-			bool tempfile;
+			bool out_of_range;
 			string buffer;
 			string[] tokens = new string[20 + 1];
 			char[] delimiterChars = { ' ' };
@@ -402,7 +402,7 @@ namespace Lottery_C_Sharp
 				StreamWriter outFile = new StreamWriter(path);
 				for (i = 1; i <= draws; i++)
 				{
-					tempfile = false;
+					out_of_range = false;
 					buffer = drawdate[i];
 					string buffer2 = drawdate[i];
 					
@@ -412,7 +412,7 @@ namespace Lottery_C_Sharp
 						// numbers must be from 1 to 45.
 						if (nums[i, j] < 0 || nums[i, j] > NUMLIMIT)
 						{
-							tempfile = true;
+							out_of_range = true;
 						}
 						if (nums[i, j] < 10)
 						{
@@ -428,7 +428,7 @@ namespace Lottery_C_Sharp
 					buffer += "  " + xball[i];
 					if (xball[i] < 1 || xball[i] > XLIMIT)
 					{
-						tempfile = true;
+						out_of_range = true;
 					}
 					
 					if (xball2[i] < 10)
@@ -438,13 +438,13 @@ namespace Lottery_C_Sharp
 					buffer += "  " + xball2[i];
 					if (xball2[i] < 1 || xball2[i] > XLIMIT)
 					{
-						tempfile = true;
+						out_of_range = true;
 					}
 					
 					// Loading stops at the first bad row. That row is written to the range test
 					// file, inputfilefound is cleared so update refuses manual entry, and
 					// printnums is skipped.
-					if (tempfile == true)
+					if (out_of_range == true)
 					{
 						outFile.WriteLine(buffer);
 						inputfilefound = false;
@@ -814,14 +814,14 @@ namespace Lottery_C_Sharp
 			matches_7_draws = 0;
 			for (i = 1; i <= draws; i++)
 			{
-				bool flag1 = false;
+				bool last_pair = false;
 				for (j = (i + 1); j <= draws; j++)
 				{
-					// flag1 is set on the pair with the last draw, which is the final comparison
+					// last_pair is set on the pair with the last draw, which is the final comparison
 					// for draw i.
 					if (j == draws)
 					{
-						flag1 = true;
+						last_pair = true;
 					}
 					
 					for (k = 1; k <= 7; k++)
@@ -876,7 +876,7 @@ namespace Lottery_C_Sharp
 					// When draw i has finished pairing, every row found so far gets its flag
 					// column set. From then on, matches_find2_matches_count no longer increases
 					// the count for those rows.
-					if (flag1 == true)
+					if (last_pair == true)
 					{
 						for (l = 1; l <= matches_2_draws; l++)
 						{
@@ -2266,7 +2266,7 @@ namespace Lottery_C_Sharp
 		/// </summary>
 		public void combos_find2()
 		{
-			int[] temp = new int[7 + 2 + 1];
+			int[] ranks = new int[7 + 2 + 1];
 			
 			analysisnumsrankavg();
 			// combos_drawstosort is set by analysisnumsrankavg on its twelfth run, so that call
@@ -2275,7 +2275,7 @@ namespace Lottery_C_Sharp
 			
 			for (int i = 1; i <= 7; i++)
 			{
-				temp[i] = combosrankavg[i];
+				ranks[i] = combosrankavg[i];
 			}
 			
 			combos_total = 0;
@@ -2288,19 +2288,19 @@ namespace Lottery_C_Sharp
 			}
 			
 			int num_offset = 2;
-			for (int n1 = temp[1] - num_offset; n1 <= temp[1] + num_offset; n1++)
+			for (int n1 = ranks[1] - num_offset; n1 <= ranks[1] + num_offset; n1++)
 			{
-				for (int n2 = temp[2] - num_offset; n2 <= temp[2] + num_offset; n2++)
+				for (int n2 = ranks[2] - num_offset; n2 <= ranks[2] + num_offset; n2++)
 				{
-					for (int n3 = temp[3] - num_offset; n3 <= temp[3] + num_offset; n3++)
+					for (int n3 = ranks[3] - num_offset; n3 <= ranks[3] + num_offset; n3++)
 					{
-						for (int n4 = temp[4] - num_offset; n4 <= temp[4] + num_offset; n4++)
+						for (int n4 = ranks[4] - num_offset; n4 <= ranks[4] + num_offset; n4++)
 						{
-							for (int n5 = temp[5] - num_offset; n5 <= temp[5] + num_offset; n5++)
+							for (int n5 = ranks[5] - num_offset; n5 <= ranks[5] + num_offset; n5++)
 							{
-								for (int n6 = temp[6] - num_offset; n6 <= temp[6] + num_offset; n6++)
+								for (int n6 = ranks[6] - num_offset; n6 <= ranks[6] + num_offset; n6++)
 								{
-									for (int n7 = temp[7] - num_offset; n7 <= temp[7] + num_offset; n7++)
+									for (int n7 = ranks[7] - num_offset; n7 <= ranks[7] + num_offset; n7++)
 									{
 										// Neighbouring windows can share a rank, and a row taking one
 										// rank twice would hold one number twice.
@@ -2385,7 +2385,7 @@ namespace Lottery_C_Sharp
 		/// </summary>
 		public void combos_find3()
 		{
-			int[] temp = new int[7 + 2 + 1];
+			int[] ranks = new int[7 + 2 + 1];
 			int i, n1, n2, n3, n4, n5, n6, n7;
 			int[] tot1 = new int[7 + 2 + 1];
 			int[] tot2 = new int[7 + 2 + 1];
@@ -2475,7 +2475,7 @@ namespace Lottery_C_Sharp
 			sort(draws);
 			for (i = 1; i <= 7; i++)
 			{
-				temp[i] = tot1[i];
+				ranks[i] = tot1[i];
 			}
 			
 			combos_total = 0;
@@ -2489,19 +2489,19 @@ namespace Lottery_C_Sharp
 			
 			int numfilter = 2;
 			
-			for (n1 = temp[1] - numfilter; n1 <= temp[1] + numfilter; n1++)
+			for (n1 = ranks[1] - numfilter; n1 <= ranks[1] + numfilter; n1++)
 			{
-				for (n2 = temp[2] - numfilter; n2 <= temp[2] + numfilter; n2++)
+				for (n2 = ranks[2] - numfilter; n2 <= ranks[2] + numfilter; n2++)
 				{
-					for (n3 = temp[3] - numfilter; n3 <= temp[3] + numfilter; n3++)
+					for (n3 = ranks[3] - numfilter; n3 <= ranks[3] + numfilter; n3++)
 					{
-						for (n4 = temp[4] - numfilter; n4 <= temp[4] + numfilter; n4++)
+						for (n4 = ranks[4] - numfilter; n4 <= ranks[4] + numfilter; n4++)
 						{
-							for (n5 = temp[5] - numfilter; n5 <= temp[5] + numfilter; n5++)
+							for (n5 = ranks[5] - numfilter; n5 <= ranks[5] + numfilter; n5++)
 							{
-								for (n6 = temp[6] - numfilter; n6 <= temp[6] + numfilter; n6++)
+								for (n6 = ranks[6] - numfilter; n6 <= ranks[6] + numfilter; n6++)
 								{
-									for (n7 = temp[7] - numfilter; n7 <= temp[7] + numfilter; n7++)
+									for (n7 = ranks[7] - numfilter; n7 <= ranks[7] + numfilter; n7++)
 									{
 										// Neighbouring windows can share a rank, and a row taking one
 										// rank twice would hold one number twice.
@@ -2680,17 +2680,17 @@ namespace Lottery_C_Sharp
 		/// </summary>
 		public void combos_find5()
 		{
-			int[] temp = new int[7 + 2 + 1];
+			int[] ranks = new int[7 + 2 + 1];
 			int i, n1, n2, n3, n4, n5, n6, n7;
 
 			sort(draws);
-			temp[1] = 3;
-			temp[2] = 9;
-			temp[3] = 15;
-			temp[4] = 21;
-			temp[5] = 27;
-			temp[6] = 33;
-			temp[7] = 39;
+			ranks[1] = 3;
+			ranks[2] = 9;
+			ranks[3] = 15;
+			ranks[4] = 21;
+			ranks[5] = 27;
+			ranks[6] = 33;
+			ranks[7] = 39;
 
 			combos_total = 0;
 			for (i = 1; i <= BEST_COMBOS_LIMIT; i++)
@@ -2703,19 +2703,19 @@ namespace Lottery_C_Sharp
 			
 			int numfilter = 2;
 			
-			for (n1 = temp[1] - numfilter; n1 <= temp[1] + numfilter; n1++)
+			for (n1 = ranks[1] - numfilter; n1 <= ranks[1] + numfilter; n1++)
 			{
-				for (n2 = temp[2] - numfilter; n2 <= temp[2] + numfilter; n2++)
+				for (n2 = ranks[2] - numfilter; n2 <= ranks[2] + numfilter; n2++)
 				{
-					for (n3 = temp[3] - numfilter; n3 <= temp[3] + numfilter; n3++)
+					for (n3 = ranks[3] - numfilter; n3 <= ranks[3] + numfilter; n3++)
 					{
-						for (n4 = temp[4] - numfilter; n4 <= temp[4] + numfilter; n4++)
+						for (n4 = ranks[4] - numfilter; n4 <= ranks[4] + numfilter; n4++)
 						{
-							for (n5 = temp[5] - numfilter; n5 <= temp[5] + numfilter; n5++)
+							for (n5 = ranks[5] - numfilter; n5 <= ranks[5] + numfilter; n5++)
 							{
-								for (n6 = temp[6] - numfilter; n6 <= temp[6] + numfilter; n6++)
+								for (n6 = ranks[6] - numfilter; n6 <= ranks[6] + numfilter; n6++)
 								{
-									for (n7 = temp[7] - numfilter; n7 <= temp[7] + numfilter; n7++)
+									for (n7 = ranks[7] - numfilter; n7 <= ranks[7] + numfilter; n7++)
 									{
 										combos_total++;
 										best_combos[combos_total, 1] = sortnums[n1, 1];
@@ -2834,9 +2834,9 @@ namespace Lottery_C_Sharp
 				// Each task gets its own test_nums and result object. Both are declared inside the
 				// loop, so no closure shares them with another task.
 				Combos_check_analyze_results[] cres = new Combos_check_analyze_results[draws + 1];
-				Task[] stt_array = new Task[draws];
+				Task[] taskArray = new Task[draws];
 
-				for (int i = 0; i < stt_array.Length; i++)
+				for (int i = 0; i < taskArray.Length; i++)
 				{
 					ctr++;
 					int[] test_nums = new int[5 + 1];
@@ -2848,14 +2848,14 @@ namespace Lottery_C_Sharp
 					cres[ctr] = new Combos_check_analyze_results();
 					Combos_check_analyze_results res = cres[ctr];
 					
-					stt_array[i] = Task.Factory.StartNew((Object obj) =>
+					taskArray[i] = Task.Factory.StartNew((Object obj) =>
 					                                     {
 					                                     	random_analyze_task(test_nums, ref res);
 					                                     }, i
 					                                    );
 				}
 				
-				Task.WaitAll(stt_array);
+				Task.WaitAll(taskArray);
 				random_analyze_output(ref cres);
 			} // end if combos ok
 		} // end function random_analyze
@@ -2979,12 +2979,12 @@ namespace Lottery_C_Sharp
 			int i;
 			int[] num_count = new int[5 + 1];
 			
-			bool two_check = false;
-			bool three_check = false;
-			bool four_check = false;
-			bool five_check = false;
-			bool six_check = false;
-			bool seven_check = false;
+			bool match_countiszero = false;
+			bool match_countisone = false;
+			bool match_countistwo = false;
+			bool match_countisthree = false;
+			bool match_countisfour = false;
+			bool match_countisfive = false;
 			
 			for (i = 0; i <= 5; i++)
 			{
@@ -3007,86 +3007,86 @@ namespace Lottery_C_Sharp
 				// Only the highest match level found is reported. Lower flags are cleared below.
 				if (numichecks == 0)
 				{
-					two_check = true;
+					match_countiszero = true;
 					num_count[0]++;
 				}
 				else if (numichecks == 1)
 				{
-					three_check = true;
+					match_countisone = true;
 					num_count[1]++;
 				}
 				else if (numichecks == 2)
 				{
-					four_check = true;
+					match_countistwo = true;
 					num_count[2]++;
 				}
 				else if (numichecks == 3)
 				{
-					five_check = true;
+					match_countisthree = true;
 					num_count[3]++;
 				}
 				else if (numichecks == 4)
 				{
-					six_check = true;
+					match_countisfour = true;
 					num_count[4]++;
 				}
 				else if (numichecks == 5)
 				{
-					seven_check = true;
+					match_countisfive = true;
 					num_count[5]++;
 				}
 			}
 			
 			if (num_count[5] > 0)
 			{
-				four_check = false;
-				five_check = false;
-				six_check = false;
-				three_check = false;
-				two_check = false;
+				match_countistwo = false;
+				match_countisthree = false;
+				match_countisfour = false;
+				match_countisone = false;
+				match_countiszero = false;
 			}
 			else if (num_count[4] > 0)
 			{
-				four_check = false;
-				five_check = false;
-				seven_check = false;
-				three_check = false;
-				two_check = false;
+				match_countistwo = false;
+				match_countisthree = false;
+				match_countisfive = false;
+				match_countisone = false;
+				match_countiszero = false;
 			}
 			else if (num_count[3] > 0)
 			{
-				four_check = false;
-				six_check = false;
-				seven_check = false;
-				three_check = false;
-				two_check = false;
+				match_countistwo = false;
+				match_countisfour = false;
+				match_countisfive = false;
+				match_countisone = false;
+				match_countiszero = false;
 			}
 			else if (num_count[2] > 0)
 			{
-				five_check = false;
-				six_check = false;
-				seven_check = false;
-				three_check = false;
-				two_check = false;
+				match_countisthree = false;
+				match_countisfour = false;
+				match_countisfive = false;
+				match_countisone = false;
+				match_countiszero = false;
 			}
 			else if (num_count[1] > 0)
 			{
-				five_check = false;
-				six_check = false;
-				seven_check = false;
-				four_check = false;
-				two_check = false;
+				match_countisthree = false;
+				match_countisfour = false;
+				match_countisfive = false;
+				match_countistwo = false;
+				match_countiszero = false;
 			}
 			else if (num_count[0] > 0)
 			{
-				three_check = false;
-				five_check = false;
-				six_check = false;
-				seven_check = false;
-				four_check = false;
+				match_countisone = false;
+				match_countisthree = false;
+				match_countisfour = false;
+				match_countisfive = false;
+				match_countistwo = false;
 			}
 			
-			if (two_check)
+			if (match_countiszero)
 			{
 				result.line1 = " Numbers " + 0 + " found ";
 				if (num_count[0] < 10)
@@ -3099,7 +3099,7 @@ namespace Lottery_C_Sharp
 				}
 				result.line1 += num_count[0] + " number of times" + "    average match = ";
 			}
-			else if (three_check)
+			else if (match_countisone)
 			{
 				result.line1 = " Numbers " + 1 + " found ";
 				if (num_count[1] < 10)
@@ -3112,7 +3112,7 @@ namespace Lottery_C_Sharp
 				}
 				result.line1 += num_count[1] + " number of times" + "    average match = ";
 			}
-			else if (four_check)
+			else if (match_countistwo)
 			{
 				result.line1 = " Numbers " + 2 + " found ";
 				if (num_count[2] < 10)
@@ -3125,7 +3125,7 @@ namespace Lottery_C_Sharp
 				}
 				result.line1 += num_count[2] + " number of times" + "    average match = ";
 			}
-			else if (five_check)
+			else if (match_countisthree)
 			{
 				result.line1 = " Numbers " + 3 + " found ";
 				if (num_count[3] < 10)
@@ -3138,7 +3138,7 @@ namespace Lottery_C_Sharp
 				}
 				result.line1 += num_count[3] + " number of times" + "    average match = ";
 			}
-			else if (six_check)
+			else if (match_countisfour)
 			{
 				result.line1 = " Numbers " + 4 + " found ";
 				if (num_count[4] < 10)
@@ -3151,7 +3151,7 @@ namespace Lottery_C_Sharp
 				}
 				result.line1 += num_count[4] + " number of times" + "    average match = ";
 			}
-			else if (seven_check)
+			else if (match_countisfive)
 			{
 				result.line1 = " Numbers " + 5 + " found ";
 				if (num_count[5] < 10)
@@ -3331,7 +3331,7 @@ namespace Lottery_C_Sharp
 			rng_bottom_half_GT = 0;
 			rng_top_half_GT = 0;
 			
-			long temp = 0;
+			long count = 0;
 			// For example, rng_max 1000 gives 7000 numbers and an expected 7000/45 = 155 per
 			// number.
 			rng_count = rng_max * NUMSSORTRANGE;
@@ -3354,10 +3354,10 @@ namespace Lottery_C_Sharp
 					}
 					
 					// Check midpoint ranges
-					temp++;
+					count++;
 					// The first half of the generated numbers is counted apart from the second
 					// half.
-					if (temp <= rng_count / 2)
+					if (count <= rng_count / 2)
 					{
 						if (nums_rng[i, j] > NUMLIMIT / 2)
 						{
@@ -3950,8 +3950,8 @@ namespace Lottery_C_Sharp
 			char[] delimiterChars = { ' ' };
 			int j, k, cnt;
 			int[] check = new int[7 + 2];
-			int[] tabs = new int[45 + 1];
-			int sep = 1;
+			int[] check2 = new int[45 + 1];
+			int combo_row = 1;
 			bool two_check, three_check, four_check, five_check, six_check, seven_check;
 			int two_ctr, three_ctr, four_ctr, five_ctr, six_ctr, seven_ctr;
 			bool loopagain;
@@ -4104,11 +4104,11 @@ namespace Lottery_C_Sharp
 												two_ctr++;
 												if (three_ctr + four_ctr + five_ctr + six_ctr + seven_ctr == 0)
 												{
-													sep = i;
+													combo_row = i;
 													j = 1;
 													for (; j <= 7; j++)
 													{
-														tabs[j] = best_combos[i, j];
+														check2[j] = best_combos[i, j];
 													}
 												}
 											}
@@ -4118,11 +4118,11 @@ namespace Lottery_C_Sharp
 												three_ctr++;
 												if (four_ctr + five_ctr + six_ctr + seven_ctr == 0)
 												{
-													sep = i;
+													combo_row = i;
 													j = 1;
 													for (; j <= 7; j++)
 													{
-														tabs[j] = best_combos[i, j];
+														check2[j] = best_combos[i, j];
 													}
 												}
 											}
@@ -4132,11 +4132,11 @@ namespace Lottery_C_Sharp
 												four_ctr++;
 												if (five_ctr + six_ctr + seven_ctr == 0)
 												{
-													sep = i;
+													combo_row = i;
 													j = 1;
 													for (; j <= 7; j++)
 													{
-														tabs[j] = best_combos[i, j];
+														check2[j] = best_combos[i, j];
 													}
 												}
 											}
@@ -4146,11 +4146,11 @@ namespace Lottery_C_Sharp
 												five_ctr++;
 												if (six_ctr + seven_ctr == 0)
 												{
-													sep = i;
+													combo_row = i;
 													j = 1;
 													for (; j <= 7; j++)
 													{
-														tabs[j] = best_combos[i, j];
+														check2[j] = best_combos[i, j];
 													}
 												}
 											}
@@ -4160,11 +4160,11 @@ namespace Lottery_C_Sharp
 												six_ctr++;
 												if (seven_ctr == 0)
 												{
-													sep = i;
+													combo_row = i;
 													j = 1;
 													for (; j <= 7; j++)
 													{
-														tabs[j] = best_combos[i, j];
+														check2[j] = best_combos[i, j];
 													}
 												}
 											}
@@ -4174,11 +4174,11 @@ namespace Lottery_C_Sharp
 												seven_ctr++;
 												if (seven_ctr == 1)
 												{
-													sep = i;
+													combo_row = i;
 													j = 1;
 													for (; j <= 7; j++)
 													{
-														tabs[j] = best_combos[i, j];
+														check2[j] = best_combos[i, j];
 													}
 												}
 											}
@@ -4235,27 +4235,27 @@ namespace Lottery_C_Sharp
 										
 										if (two_check)
 										{
-											buffer = "Numbers 2 found:  " + tabs[1] + "  " + tabs[2] + "  " + tabs[3] + "  " + tabs[4] + "  " + tabs[5] + "  " + tabs[6] + "  " + tabs[7] + "  line " + sep;
+											buffer = "Numbers 2 found:  " + check2[1] + "  " + check2[2] + "  " + check2[3] + "  " + check2[4] + "  " + check2[5] + "  " + check2[6] + "  " + check2[7] + "  line " + combo_row;
 										}
 										else if (three_check)
 										{
-											buffer = "Numbers 3 found:  " + tabs[1] + "  " + tabs[2] + "  " + tabs[3] + "  " + tabs[4] + "  " + tabs[5] + "  " + tabs[6] + "  " + tabs[7] + "  line " + sep;
+											buffer = "Numbers 3 found:  " + check2[1] + "  " + check2[2] + "  " + check2[3] + "  " + check2[4] + "  " + check2[5] + "  " + check2[6] + "  " + check2[7] + "  line " + combo_row;
 										}
 										else if (four_check)
 										{
-											buffer = "Numbers 4 found:  " + tabs[1] + "  " + tabs[2] + "  " + tabs[3] + "  " + tabs[4] + "  " + tabs[5] + "  " + tabs[6] + "  " + tabs[7] + "  line " + sep;
+											buffer = "Numbers 4 found:  " + check2[1] + "  " + check2[2] + "  " + check2[3] + "  " + check2[4] + "  " + check2[5] + "  " + check2[6] + "  " + check2[7] + "  line " + combo_row;
 										}
 										else if (five_check)
 										{
-											buffer = "Numbers 5 found:  " + tabs[1] + "  " + tabs[2] + "  " + tabs[3] + "  " + tabs[4] + "  " + tabs[5] + "  " + tabs[6] + "  " + tabs[7] + "  line " + sep;
+											buffer = "Numbers 5 found:  " + check2[1] + "  " + check2[2] + "  " + check2[3] + "  " + check2[4] + "  " + check2[5] + "  " + check2[6] + "  " + check2[7] + "  line " + combo_row;
 										}
 										else if (six_check)
 										{
-											buffer = "Numbers 6 found:  " + tabs[1] + "  " + tabs[2] + "  " + tabs[3] + "  " + tabs[4] + "  " + tabs[5] + "  " + tabs[6] + "  " + tabs[7] + "  line " + sep;
+											buffer = "Numbers 6 found:  " + check2[1] + "  " + check2[2] + "  " + check2[3] + "  " + check2[4] + "  " + check2[5] + "  " + check2[6] + "  " + check2[7] + "  line " + combo_row;
 										}
 										else if (seven_check)
 										{
-											buffer = "Numbers 7 found:  " + tabs[1] + "  " + tabs[2] + "  " + tabs[3] + "  " + tabs[4] + "  " + tabs[5] + "  " + tabs[6] + "  " + tabs[7] + "  line " + sep;
+											buffer = "Numbers 7 found:  " + check2[1] + "  " + check2[2] + "  " + check2[3] + "  " + check2[4] + "  " + check2[5] + "  " + check2[6] + "  " + check2[7] + "  line " + combo_row;
 										}
 										else
 										{
@@ -4993,8 +4993,8 @@ namespace Lottery_C_Sharp
 		{
 			int i, j;
 			int num;
-			bool skip_fullset;
-			bool skip_toset;
+			bool finalgroup;
+			bool lastgroup;
 			string buffer2;
 			string buffer1;
 
@@ -5031,21 +5031,21 @@ namespace Lottery_C_Sharp
 			}
 			
 			int numofruns = draws / NUMSSORTRANGE;
-			skip_toset = false;
+			lastgroup = false;
 			// When draws is not a multiple of 7, one extra pass covers all the draws. For example,
 			// 100 draws gives 14 runs of 7..98 and then one run of 100.
 			if (numofruns * NUMSSORTRANGE < draws)
 			{
-				skip_fullset = true;
+				finalgroup = true;
 			}
 			else
 			{
-				skip_fullset = false;
+				finalgroup = false;
 			}
 			for (i = 1; i <= numofruns; i++)
 			{
 				num = i * NUMSSORTRANGE;
-				if (skip_toset)
+				if (lastgroup)
 				{
 					num = draws;
 				}
@@ -5053,13 +5053,13 @@ namespace Lottery_C_Sharp
 				sort(num);
 				
 				buffer1 = num.ToString();
-				if (skip_toset)
+				if (lastgroup)
 				{
 					buffer2 = "The Total " + buffer1 + " draws";
 				}
 				else
 				{
-					if (i == numofruns && skip_fullset == false)
+					if (i == numofruns && finalgroup == false)
 					{
 						buffer2 = "The Total " + buffer1 + " draws";
 					}
@@ -5086,12 +5086,12 @@ namespace Lottery_C_Sharp
 					}
 				}
 				analysis_output(sortnums, XLIMIT, outFile);
-				if (i == numofruns && skip_toset == false && skip_fullset == true)
+				if (i == numofruns && lastgroup == false && finalgroup == true)
 				{
-					// Stepping i back repeats the last pass with skip_toset set, so num becomes
+					// Stepping i back repeats the last pass with lastgroup set, so num becomes
 					// draws.
 					i--;
-					skip_toset = true;
+					lastgroup = true;
 				}
 			}
 
@@ -5391,8 +5391,8 @@ namespace Lottery_C_Sharp
 			string buffer2;
 			int numsperset = 7;
 			
-			bool skip_fullset;
-			bool skip_toset;
+			bool lastgroup;
+			bool finalgroup;
 			bool printresults = false;
 			analysisnumsrank(printresults);
 			
@@ -5403,14 +5403,14 @@ namespace Lottery_C_Sharp
 			outFile.WriteLine("In Notepad, go to Format, and turn off Word Wrap to see the numbers properly." + "\r\n" + "\r\n");
 			
 			numofruns = draws / 7;
-			skip_fullset = false;
+			lastgroup = false;
 			if (numofruns * 7 < draws)
 			{
-				skip_toset = true;
+				finalgroup = true;
 			}
 			else
 			{
-				skip_toset = false;
+				finalgroup = false;
 			}
 			
 			for (i = 1; i <= numofruns; i++)
@@ -5421,7 +5421,7 @@ namespace Lottery_C_Sharp
 				}
 				
 				tot = i * 7;
-				if (skip_fullset)
+				if (lastgroup)
 				{
 					// draws-1 is used because draw 1 has no ranks.
 					tot = draws - 1;
@@ -5453,13 +5453,13 @@ namespace Lottery_C_Sharp
 
 				buffer1 = tot.ToString();
 				
-				if (skip_fullset)
+				if (lastgroup)
 				{
 					buffer2 = "The Total " + buffer1 + " draws";
 				}
 				else
 				{
-					if (i == numofruns && skip_toset == false)
+					if (i == numofruns && finalgroup == false)
 					{
 						buffer2 = "The Total " + buffer1 + " draws";
 					}
@@ -5485,12 +5485,12 @@ namespace Lottery_C_Sharp
 				}
 				outFile.WriteLine(buffer2 + "\r\n");
 				
-				// Stepping i back runs the last loop pass once more with skip_fullset set, which
+				// Stepping i back runs the last loop pass once more with lastgroup set, which
 				// produces the extra block for all the draws.
-				if (i == numofruns && skip_fullset == false && skip_toset == true)
+				if (i == numofruns && lastgroup == false && finalgroup == true)
 				{
 					i--;
-					skip_fullset = true;
+					lastgroup = true;
 				}
 			}
 			
@@ -5506,8 +5506,8 @@ namespace Lottery_C_Sharp
 			int num;
 			string buffer1;
 			string buffer2;
-			bool skip_fullset;
-			bool skip_toset;
+			bool finalgroup;
+			bool lastgroup;
 
 			string path = appPath + "\\" + "megamillionsmegaballanalysis" + ".txt";
 			StreamWriter outFile = new StreamWriter(path);
@@ -5537,31 +5537,31 @@ namespace Lottery_C_Sharp
 			}
 			
 			int numofruns = draws / XLIMIT;
-			skip_toset = false;
+			lastgroup = false;
 			if (numofruns * XLIMIT < draws)
 			{
-				skip_fullset = true;
+				finalgroup = true;
 			}
 			else
 			{
-				skip_fullset = false;
+				finalgroup = false;
 			}
 			for (i = 1; i <= numofruns; i++)
 			{
 				num = i * XLIMIT;
-				if (skip_toset)
+				if (lastgroup)
 				{
 					num = draws;
 				}
 				sort(num);
 				buffer1 = num.ToString();
-				if (skip_toset)
+				if (lastgroup)
 				{
 					buffer2 = "The Total " + buffer1 + " draws";
 				}
 				else
 				{
-					if (i == numofruns && skip_fullset == false)
+					if (i == numofruns && finalgroup == false)
 					{
 						buffer2 = "The Total " + buffer1 + " draws";
 					}
@@ -5584,10 +5584,10 @@ namespace Lottery_C_Sharp
 					}
 				}
 				analysis_output(sortnums, XLIMIT, outFile);
-				if (i == numofruns && skip_toset == false && skip_fullset == true)
+				if (i == numofruns && lastgroup == false && finalgroup == true)
 				{
 					i--;
-					skip_toset = true;
+					lastgroup = true;
 				}
 			}
 			
