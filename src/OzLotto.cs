@@ -1996,7 +1996,7 @@ namespace Lottery_C_Sharp
 			
 			StreamReader inFile = new StreamReader( appPathAll + "\\" + "numbers" + "\\" + filename);
 			
-			int headers = 0;
+			int rows = 0;
 			while ((buffer = inFile.ReadLine()) != null && buffer != "")
 			{
 				// Split on single spaces leaves empty tokens for runs of padding. The loop below
@@ -2023,7 +2023,7 @@ namespace Lottery_C_Sharp
 					continue;
 				}
 				
-				headers++;
+				rows++;
 				
 				j = 1;
 				for (int i = 1; i <= 7; i++)
@@ -2036,7 +2036,7 @@ namespace Lottery_C_Sharp
 			}
 			inFile.Close();
 			
-			return headers;
+			return rows;
 		}
 		
 		public void combos_combine_files()
@@ -3652,16 +3652,16 @@ namespace Lottery_C_Sharp
 		/// </summary>
 		public void combos_trim3(int combo_condition)
 		{
-			int all_combos_headers;
+			int rows;
 			int temp_start = 1;
 			int sort_order = 0;
 			
 			for (int i = 1; i < combos_files_total; i++)
 			{
-				all_combos_headers = combos_all_readnums(temp_start, combos_files[i]);
+				rows = combos_all_readnums(temp_start, combos_files[i]);
 				// The new rows occupy temp_start .. temp_start+count-1, and trim3 gets that whole
 				// span.
-				all_combos_total = (temp_start + all_combos_headers - 1);
+				all_combos_total = (temp_start + rows - 1);
 
 				all_combos_total = trim3(all_combos_nums, all_combos_total, combo_condition, sort_order);
 				// trim3 returns the number of rows kept, so the next file is loaded right after
@@ -3672,8 +3672,8 @@ namespace Lottery_C_Sharp
 			// Sort order 1 is passed only on the last pass, so the combined result is sorted once,
 			// after all trimming.
 			sort_order = 1;
-			all_combos_headers = combos_all_readnums(temp_start, combos_files[combos_files_total]);
-			all_combos_total = (temp_start + all_combos_headers - 1);
+			rows = combos_all_readnums(temp_start, combos_files[combos_files_total]);
+			all_combos_total = (temp_start + rows - 1);
 			all_combos_total = trim3(all_combos_nums, all_combos_total, combo_condition, sort_order);
 		} // end function combos_trim3
 		

@@ -2231,7 +2231,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             string[] split = new string[80];
             char[] splitChar = { ' ' };
 
-            int draws = 0;
+            int rows = 0;
             StreamReader Reader = new StreamReader(appPathAll + "\\numbers\\" + filename);
 
             while ((line = Reader.ReadLine()) != null && line != "")
@@ -2256,7 +2256,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     continue;
                 }
 
-                draws++;
+                rows++;
 
                 int j = 1;
                 for (int i = 1; i <= 6; i++)
@@ -2269,7 +2269,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             }
             Reader.Close();
 
-            return draws;
+            return rows;
         }
         /// <summary>
         /// Writes 5-number sets with ranks offset by combos_total_all, so several runs can number
@@ -4126,15 +4126,15 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             int sort = 0;
             for (int i = 1; i < combos_files_total; i++)
             {
-                int draws = combos_all_readnums(start, combos_files[i]);
-                all_combos_total = (start + draws) - 1;
+                int rows = combos_all_readnums(start, combos_files[i]);
+                all_combos_total = (start + rows) - 1;
                 all_combos_total = trim3(all_combos_nums, all_combos_total, combo_condition, sort);
                 start = all_combos_total + 1;
 
             }
             sort = 1;
-            int draws2 = combos_all_readnums(start, combos_files[combos_files_total]);
-            all_combos_total = start + draws2 - 1;
+            int last_rows = combos_all_readnums(start, combos_files[combos_files_total]);
+            all_combos_total = start + last_rows - 1;
             all_combos_total = trim3(all_combos_nums, all_combos_total, combo_condition, sort);
         }
         public void combos_trim4(int combo_condition)

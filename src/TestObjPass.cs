@@ -30,22 +30,22 @@ namespace Lottery_C_Sharp
             Combos_check_analyze_results[] res = new Combos_check_analyze_results[MAX+1];
 
             Task[] taskArray = new Task[MAX];
-            int arraylen = 0;
+            int row = 0;
 
-            // arraylen runs one ahead of j, so task j scores pick row j+1 and stores into
+            // row runs one ahead of j, so task j scores pick row j+1 and stores into
             // res[j+1], which keeps res 1-based like nums.
             for (int j = 0; j < taskArray.Length; j++)
             {
-                arraylen++;
+                row++;
                 // check_nums and result are declared inside the loop, so each lambda captures its
                 // own copy rather than the last iteration's.
                 int[] check_nums = new int[6];
                 for (int k = 1; k <= 5; k++)
                 {
-                    check_nums[k] = nums[arraylen, k];
+                    check_nums[k] = nums[row, k];
                 }
-                res[arraylen] = new Combos_check_analyze_results();
-                Combos_check_analyze_results result = res[arraylen];
+                res[row] = new Combos_check_analyze_results();
+                Combos_check_analyze_results result = res[row];
                 // The state argument j is passed but never read by the task body.
                 taskArray[j] = Task.Factory.StartNew((Object obj) =>
                 {
