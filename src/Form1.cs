@@ -38,7 +38,7 @@ namespace Lottery_C_Sharp
             Item(ozMenu.DropDownItems, "Random analysis", () => oz.random_analyze2());
             Item(ozMenu.DropDownItems, "Random numbers test", () =>
             {
-                foreach (int n in new[] { OzLotto.MATCHES_2_LIMIT, 10000, 100000, OzLotto.RNG_LIMIT })
+                foreach (int n in new[] { 2000, 10000, 100000, OzLotto.RNG_LIMIT })
                 {
                     oz.random_generator(n);
                     oz.random_generator_sort(n);
@@ -64,7 +64,7 @@ namespace Lottery_C_Sharp
             Item(pbMenu.DropDownItems, "Random analysis", () => pb.random_analyze2());
             Item(pbMenu.DropDownItems, "Random numbers test", () =>
             {
-                foreach (int n in new[] { Powerball.MATCHES_2_LIMIT, 10000, 100000, Powerball.RNG_LIMIT })
+                foreach (int n in new[] { 2000, 10000, 100000, Powerball.RNG_LIMIT })
                 {
                     pb.random_generator(n);
                     pb.random_generator_sort(n);

@@ -1581,7 +1581,7 @@ namespace Lottery_C_Sharp
 						catch
 						{
 							// only up to 20 lines of header
-							if (line_number <= COMBOS_LIMIT)
+							if (line_number <= 20)
 							{
 								combos_headers = combos_headers + buffer + "\r\n";
 							}
@@ -2105,7 +2105,7 @@ namespace Lottery_C_Sharp
 				{
 					buffer += " ";
 				}
-				if (num < RNG_LIMIT)
+				if (num < 1000000)
 				{
 					buffer += " ";
 				}
@@ -3431,9 +3431,9 @@ namespace Lottery_C_Sharp
 			float f1;
 			float f2;
 			// The file is appended to, so repeated runs pile up. The scroll hint is written only
-			// for the MATCHES_2_LIMIT size.
+			// for the 2000 run.
 			StreamWriter outFile = new StreamWriter(appPath + "\\OZ_randomnumbers" + ".txt", true);
-			if (rng_max == MATCHES_2_LIMIT)
+			if (rng_max == 2000)
 			{
 				buffer = "Scroll down to the bottom to see the summary of this analysis.\r\n\r\n";
 				outFile.WriteLine(buffer);

@@ -4968,7 +4968,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 {
                     // P^k underflows to 0 for large totals, so the smallest positive double is
                     // used to keep the product above zero.
-                    temp5 = 1.0 * Double.Epsilon;
+                    temp5 = Double.Epsilon;
                 }
                 temp6 = Math.Pow((1 - P), (draws2 - nums_sorted[i, 2]));
                 temp7 = temp4 * temp5 * temp6;
