@@ -300,9 +300,9 @@ namespace Lottery_C_Sharp
 			path2 = quote + "-o" + path2 + quote;
 			startInfo.Arguments = "x -y " + quote + zippath + quote + " " + path2;
 			startInfo.WindowStyle = ProcessWindowStyle.Hidden;
-			Process x = new Process { StartInfo = startInfo };
-			x.Start();
-			x.WaitForExit();
+			Process proc = new Process { StartInfo = startInfo };
+			proc.Start();
+			proc.WaitForExit();
 
 			Thread.Sleep(1000);
 		}
