@@ -2452,9 +2452,9 @@ namespace Lottery_C_Sharp
 				}
 				
 				// A ceiling of 43 keeps the highest loop value, rank+2, at 45 or less.
-				if (tot1[i] > 45 - 2)
+				if (tot1[i] > NUMLIMIT - 2)
 				{
-					tot1[i] = 45 - 2;
+					tot1[i] = NUMLIMIT - 2;
 				}
 			}
 			
@@ -2463,9 +2463,9 @@ namespace Lottery_C_Sharp
 			// is room for the 3-step spacing below the top.
 			for (i = 7; i >= 1; i--)
 			{
-				if (tot1[i] > (45 - ((val * 3) - 1)))
+				if (tot1[i] > (NUMLIMIT - ((val * 3) - 1)))
 				{
-					tot1[i] = 45 - ((val * 3) - 1);
+					tot1[i] = NUMLIMIT - ((val * 3) - 1);
 				}
 				val++;
 			}
@@ -3946,7 +3946,7 @@ namespace Lottery_C_Sharp
 		public void combos_check()
 		{
 			string buffer;
-			string[] tokens = new string[COMBOS_LIMIT];
+			string[] tokens = new string[20];
 			char[] delimiterChars = { ' ' };
 			int j, k, cnt;
 			int[] check = new int[7 + 2];
@@ -4034,7 +4034,7 @@ namespace Lottery_C_Sharp
 								
 								for (int i = 1; i <= 7; i++)
 								{
-									if (check[i] < 1 || check[i] > 45)
+									if (check[i] < 1 || check[i] > NUMLIMIT)
 									{
 										flag = true;
 									}
@@ -4381,7 +4381,7 @@ namespace Lottery_C_Sharp
 		public void check_matches()
 		{
 			string buffer;
-			string[] tokens = new string[COMBOS_LIMIT];
+			string[] tokens = new string[20];
 			char[] delimiterChars = { ' ' };
 			int j, k, cnt;
 			int[] check = new int[7 + 2];
@@ -4464,7 +4464,7 @@ namespace Lottery_C_Sharp
 								
 								for (int i = 1; i <= 7; i++)
 								{
-									if (check[i] < 1 || check[i] > 45)
+									if (check[i] < 1 || check[i] > NUMLIMIT)
 									{
 										flag = true;
 									}

@@ -379,7 +379,7 @@ namespace Lottery_C_Sharp
                 MessageBox.Show("Invalid information returned from the website. There might be a problem with the website. Please check your internet connection, or try again later, or send an email to support@lottery-updates.example.");
                 return;
             }
-            else if (s.Length > (3 + 1) || s == "")
+            else if (s.Length > 4 || s == "")
             {
                 MessageBox.Show("Invalid information returned from the website. There might be a problem with the website. Please check your internet connection, or try again later, or send an email to support@lottery-updates.example.");
                 return;
@@ -2780,9 +2780,9 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             // leaves room for the ones above.
             for (int i = 6; i >= 1; i--)
             {
-                if (avg_temp[i] > 40 - ((diff * 4) - 1))
+                if (avg_temp[i] > NUMS_FILTER - ((diff * 4) - 1))
                 {
-                    avg_temp[i] = 40 - ((diff * 4) - 1);
+                    avg_temp[i] = NUMS_FILTER - ((diff * 4) - 1);
                 }
                 diff++;
                 line = line + i.ToString() + " = " + avg_temp[i].ToString() + "  ";
@@ -2936,14 +2936,14 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 combos_total++;
                 for (j = 1; j <= 6; j++)
                 {
-                    best_combos[combos_total, j] = rnd1.Next(1, 40 + 1);
+                    best_combos[combos_total, j] = rnd1.Next(1, NUMS_FILTER + 1);
                     for (i = j - 1; i >= 1; i--)
                     {
                         // A repeat is redrawn, and i is reset to j − 1 so the new value is checked
                         // against every earlier column again.
                         while (best_combos[combos_total, j] == best_combos[combos_total, i])
                         {
-                            best_combos[combos_total, j] = rnd1.Next(1, 40 + 1);
+                            best_combos[combos_total, j] = rnd1.Next(1, NUMS_FILTER + 1);
                             i = j - 1;
                         }
                     }
@@ -3327,12 +3327,12 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 combos_total++;
                 for (int j = 1; j <= 6; j++)
                 {
-                    best_combos[combos_total, j] = rnd1.Next(1, 40 + 1);
+                    best_combos[combos_total, j] = rnd1.Next(1, NUMS_FILTER + 1);
                     for (int i = j - 1; i >= 1; i--)
                     {
                         while (best_combos[combos_total, j] == best_combos[combos_total, i])
                         {
-                            best_combos[combos_total, j] = rnd1.Next(1, 40 + 1);
+                            best_combos[combos_total, j] = rnd1.Next(1, NUMS_FILTER + 1);
                             i = j - 1;
                         }
                     }
@@ -3699,18 +3699,18 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             rng_count = rng_max * 6;
             // Expected total per number. For example 2,000 sets give 12,000 numbers, so the
             // average is 12,000 / 40 = 300.
-            rng_avg = rng_count / 40;
+            rng_avg = rng_count / NUMS_FILTER;
             Random rnd1 = new Random();
             for (long i = 1; i <= rng_max; i++)
             {
                 for (int j = 1; j <= 6; j++)
                 {
-                    nums_rng[i, j] = rnd1.Next(1, 40+1);
+                    nums_rng[i, j] = rnd1.Next(1, NUMS_FILTER + 1);
                     for (int k = j - 1; k >= 1; k--)
                     {
                         while (nums_rng[i, j] == nums_rng[i, k])
                         {
-                            nums_rng[i, j] = rnd1.Next(1, 40 + 1);
+                            nums_rng[i, j] = rnd1.Next(1, NUMS_FILTER + 1);
                             k = j - 1;
                         }
                     }
@@ -3756,7 +3756,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
 
 
             i = 1;
-            while (i <= 40)
+            while (i <= NUMS_FILTER)
             {
                 numstotal[i] = 0;
                 i++;
@@ -3770,15 +3770,15 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 }
             }
 
-            for (i = 1; i <= 40; i++)
+            for (i = 1; i <= NUMS_FILTER; i++)
             {
                 sortnums[i, 1] = Convert.ToInt32(i);
                 sortnums[i, 2] = numstotal[i];
             }
 
-            for (i = 1; i <= 40; i++)
+            for (i = 1; i <= NUMS_FILTER; i++)
             {
-                for (j = i + 1; j <= 40; j++)
+                for (j = i + 1; j <= NUMS_FILTER; j++)
                 {
                     if (sortnums[i, 2] > sortnums[j, 2])
                     {
@@ -3815,7 +3815,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             rng_max.ToString() + " sets of random numbers in the range of 1 through 40, for the 6 pick numbers.\r\n\r\n";
             rng_file.WriteLine(line);
             line2 = "Rank     ";
-            for (j = 1; j <= 40; j++)
+            for (j = 1; j <= NUMS_FILTER; j++)
             {
                 if (j < 10)
                 {
@@ -3844,7 +3844,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             rng_file.WriteLine("\r\n" + line2);
 
             line2 = "Numbers  ";
-            for (j = 1; j <= 40; j++)
+            for (j = 1; j <= NUMS_FILTER; j++)
             {
                 if (sortnums[j, 1] < 10)
                 {
@@ -3871,7 +3871,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             }
             rng_file.WriteLine("\r\n" + line2);
             line2 = "Totals   ";
-            for (j = 1; j <= 40; j++)
+            for (j = 1; j <= NUMS_FILTER; j++)
             {
                 if (sortnums[j, 2] < 10)
                 {
@@ -3941,7 +3941,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             // Compares the least-drawn and most-drawn totals with the expected average, as
             // percentages of that average.
             f1 = ((float)rng_avg - sortnums[1, 2]) / rng_avg * 100;
-            f2 = ((float)sortnums[40, 2] - rng_avg) / rng_avg * 100;
+            f2 = ((float)sortnums[NUMS_FILTER, 2] - rng_avg) / rng_avg * 100;
 
             rng_file.WriteLine("- The actual percent difference of the lowest total from the average = " + f1.ToString() + "\r\n");
             rng_file.WriteLine("- The actual percent difference of the highest total from the average = " + f2.ToString());
@@ -4445,7 +4445,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                                 repeat = false;
                                 for (int i = 1; i <= 6; i++)
                                 {
-                                    if (check1[i] < 1 || check1[i] > 40)
+                                    if (check1[i] < 1 || check1[i] > NUMS_FILTER)
                                     {
                                         repeat = true;
                                     }
@@ -4942,7 +4942,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                     }
                     temp4 = temp4 * (temp1 / (temp2 * temp3));
 
-                    if (i > NUMLIMIT + 1 + 1)
+                    if (i > NUMLIMIT + 2)
                     {
                         if (temp1 % 100 == 0)
                         {
@@ -5127,12 +5127,12 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                             invalid = false;
                             for (int i = 1; i <= 6; i++)
                             {
-                                if (check1[i] < 1 || check1[i] > 40)
+                                if (check1[i] < 1 || check1[i] > NUMS_FILTER)
                                 {
                                     invalid = true;
                                 }
                             }
-                            if (check1[7] < 1 || check1[7] > 20)
+                            if (check1[7] < 1 || check1[7] > XBALL_FILTER)
                             {
                                 invalid = true;
                             }
@@ -6393,7 +6393,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             paths = paths + "\\PB_sortnums.txt";
             StreamWriter outFile = new StreamWriter(paths);
             outFile.WriteLine(lines);
-            for (i = 1; i <= 40; i++)
+            for (i = 1; i <= NUMS_FILTER; i++)
             {
                 lines = i.ToString();
                 if (i < 10)
@@ -6418,7 +6418,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 }
                 lines = lines + sortnums[i, 2].ToString();
 
-                if (i <= 20)
+                if (i <= XBALL_FILTER)
                 {
                     lines = lines + "             ";
                     if (sortxball[i, 1] < 10)
