@@ -591,13 +591,12 @@ namespace Lottery_C_Sharp
 			{
 				
 				string source_file = "http://downloads.example/ozlottoallnumbers.txt";
-				string dest_file = path;
 				System.Net.WebClient webClient = new System.Net.WebClient();
 				// The download is taken whole before the file is written, so a failed one leaves
 				// the history as it was.
 				try
 				{
-					File.WriteAllBytes(dest_file, webClient.DownloadData(source_file));
+					File.WriteAllBytes(path, webClient.DownloadData(source_file));
 				}
 				catch (System.Net.WebException)
 				{
@@ -2151,48 +2150,47 @@ namespace Lottery_C_Sharp
 			for (long i = 1; i <= all_combos_total; i++)
 			{
 				int j;
-				long num = i;
-				buffer = num.ToString();
-				if (num < 10)
+				buffer = i.ToString();
+				if (i < 10)
 				{
 					buffer += " ";
 				}
-				if (num < 100)
+				if (i < 100)
 				{
 					buffer += " ";
 				}
-				if (num < 1000)
+				if (i < 1000)
 				{
 					buffer += " ";
 				}
-				if (num < 10000)
+				if (i < 10000)
 				{
 					buffer += " ";
 				}
-				if (num < 100000)
+				if (i < 100000)
 				{
 					buffer += " ";
 				}
-				if (num < 1000000)
+				if (i < 1000000)
 				{
 					buffer += " ";
 				}
-				if (num < 10000000)
+				if (i < 10000000)
 				{
 					buffer += " ";
 				}
 				buffer += "   ";
 				for (j = 1; j <= 7; j++)
 				{
-					if (all_combos_nums[num, j] < 10)
+					if (all_combos_nums[i, j] < 10)
 					{
 						buffer += " ";
 					}
 					buffer += "  ";
-					buffer += all_combos_nums[num, j].ToString();
+					buffer += all_combos_nums[i, j].ToString();
 				}
 				
-				buffer += "    " + "Matches " + all_combos_nums[num, 8] + " numbers " + all_combos_nums[num, 9] + " numbers of times";
+				buffer += "    " + "Matches " + all_combos_nums[i, 8] + " numbers " + all_combos_nums[i, 9] + " numbers of times";
 				outFile.WriteLine(buffer);
 			} // end for i
 			string now = DateTime.Now.ToString(@"MM\/dd\/yyyy h\:mm tt");

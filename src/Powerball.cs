@@ -359,11 +359,10 @@ namespace Lottery_C_Sharp
             {
                 /* Setup the web request */
                 string url = "http://lottery-updates.example/LAECS_Aus_version.txt";
-                string filepath = temppath;
                 WebClient client = new WebClient();
 
                 // Writes over any earlier version file at the same path.
-                client.DownloadFile(url, filepath);
+                client.DownloadFile(url, temppath);
             }
             catch (Exception)
             {
@@ -836,7 +835,6 @@ namespace Lottery_C_Sharp
             if (MessageBox.Show(msg, "Download from the web?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 string url = "http://lottery-updates.example/aus_powerballnumbers.txt";
-                string filepath = outputPath;
                 WebClient client = new WebClient();
 
                 // Replaces the working file in full once the whole download is taken, so a failed
@@ -844,7 +842,7 @@ namespace Lottery_C_Sharp
                 // the bundled file when the result is empty.
                 try
                 {
-                    File.WriteAllBytes(filepath, client.DownloadData(url));
+                    File.WriteAllBytes(outputPath, client.DownloadData(url));
                 }
                 catch (WebException)
                 {
@@ -2414,49 +2412,48 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             outFile.WriteLine(line);
             for (long i = 1; i <= all_combos_total; i++)
             {
-                long k = i;
-                line = k.ToString();
+                line = i.ToString();
 
-                if (k < 10)
+                if (i < 10)
                 {
                     line = line + " ";
                 }
-                if (k < 100)
+                if (i < 100)
                 {
                     line = line + " ";
                 }
-                if (k < 1000)
+                if (i < 1000)
                 {
                     line = line + " ";
                 }
-                if (k < 10000)
+                if (i < 10000)
                 {
                     line = line + " ";
                 }
-                if (k < 100000)
+                if (i < 100000)
                 {
                     line = line + " ";
                 }
-                if (k < 1000000)
+                if (i < 1000000)
                 {
                     line = line + " ";
                 }
-                if (k < 10000000)
+                if (i < 10000000)
                 {
                     line = line + " ";
                 }
                 line = line + "   ";
                 for (j = 1; j <= 6; j++)
                 {
-                    if (all_combos_nums[k, j] < 10)
+                    if (all_combos_nums[i, j] < 10)
                     {
                         line = line + " ";
                     }
                     line = line + "  ";
-                    line = line + all_combos_nums[k, j].ToString();
+                    line = line + all_combos_nums[i, j].ToString();
                 }
-                line = line + "    Matches " + all_combos_nums[k, 7].ToString() + " numbers "
-                    + all_combos_nums[k, 8].ToString() + " numbers of times";
+                line = line + "    Matches " + all_combos_nums[i, 7].ToString() + " numbers "
+                    + all_combos_nums[i, 8].ToString() + " numbers of times";
                 outFile.WriteLine(line);
             }
             
@@ -3914,22 +3911,14 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             f1 = (f1 - rng_greater_than_half) / f1 * 100;
 
             line2 = "Half of number range (40 / 2) = " + len.ToString() + "\r\n\r\n";
-            line = line2;
-            line2 = line + "Less than or equal to " + len.ToString() + " = " + rng_less_than_half.ToString() + "\r\n\r\n";
-            line = line2;
-            line2 = line + "- percent from half of total = " + f2.ToString() + "\r\n\r\n";
-            line = line2;
-            line2 = line + "Greater than " + len.ToString() + " = " + rng_greater_than_half.ToString() + "\r\n\r\n";
-            line = line2;
-            line2 = line + "- percent from half of total = " + f1.ToString() + "\r\n\r\n";
-            line = line2;
-            line2 = line + "First half of numbers less than or equal to " + len.ToString() + " = " + rng_bottom_half_LT.ToString() + "\r\n\r\n";
-            line = line2;
-            line2 = line + "First half of numbers greater than " + len.ToString() + " = " + rng_bottom_half_GT.ToString() + "\r\n\r\n";
-            line = line2;
-            line2 = line + "Second half of numbers less than or equal to " + len.ToString() + " = " + rng_top_half_LT.ToString() + "\r\n\r\n";
-            line = line2;
-            line2 = line + "Second half of numbers greater than " + len.ToString() + " = " + rng_top_half_GT.ToString() + "\r\n";
+            line2 = line2 + "Less than or equal to " + len.ToString() + " = " + rng_less_than_half.ToString() + "\r\n\r\n";
+            line2 = line2 + "- percent from half of total = " + f2.ToString() + "\r\n\r\n";
+            line2 = line2 + "Greater than " + len.ToString() + " = " + rng_greater_than_half.ToString() + "\r\n\r\n";
+            line2 = line2 + "- percent from half of total = " + f1.ToString() + "\r\n\r\n";
+            line2 = line2 + "First half of numbers less than or equal to " + len.ToString() + " = " + rng_bottom_half_LT.ToString() + "\r\n\r\n";
+            line2 = line2 + "First half of numbers greater than " + len.ToString() + " = " + rng_bottom_half_GT.ToString() + "\r\n\r\n";
+            line2 = line2 + "Second half of numbers less than or equal to " + len.ToString() + " = " + rng_top_half_LT.ToString() + "\r\n\r\n";
+            line2 = line2 + "Second half of numbers greater than " + len.ToString() + " = " + rng_top_half_GT.ToString() + "\r\n";
 
 
             rng_file.WriteLine(line2);
