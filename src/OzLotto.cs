@@ -2485,21 +2485,21 @@ namespace Lottery_C_Sharp
 				}
 			}
 			
-			int numfilter = 2;
+			int num_offset = 2;
 			
-			for (n1 = ranks[1] - numfilter; n1 <= ranks[1] + numfilter; n1++)
+			for (n1 = ranks[1] - num_offset; n1 <= ranks[1] + num_offset; n1++)
 			{
-				for (n2 = ranks[2] - numfilter; n2 <= ranks[2] + numfilter; n2++)
+				for (n2 = ranks[2] - num_offset; n2 <= ranks[2] + num_offset; n2++)
 				{
-					for (n3 = ranks[3] - numfilter; n3 <= ranks[3] + numfilter; n3++)
+					for (n3 = ranks[3] - num_offset; n3 <= ranks[3] + num_offset; n3++)
 					{
-						for (n4 = ranks[4] - numfilter; n4 <= ranks[4] + numfilter; n4++)
+						for (n4 = ranks[4] - num_offset; n4 <= ranks[4] + num_offset; n4++)
 						{
-							for (n5 = ranks[5] - numfilter; n5 <= ranks[5] + numfilter; n5++)
+							for (n5 = ranks[5] - num_offset; n5 <= ranks[5] + num_offset; n5++)
 							{
-								for (n6 = ranks[6] - numfilter; n6 <= ranks[6] + numfilter; n6++)
+								for (n6 = ranks[6] - num_offset; n6 <= ranks[6] + num_offset; n6++)
 								{
-									for (n7 = ranks[7] - numfilter; n7 <= ranks[7] + numfilter; n7++)
+									for (n7 = ranks[7] - num_offset; n7 <= ranks[7] + num_offset; n7++)
 									{
 										// Neighbouring windows can share a rank, and a row taking one
 										// rank twice would hold one number twice.
@@ -2699,21 +2699,21 @@ namespace Lottery_C_Sharp
 				}
 			}
 			
-			int numfilter = 2;
+			int num_offset = 2;
 			
-			for (n1 = ranks[1] - numfilter; n1 <= ranks[1] + numfilter; n1++)
+			for (n1 = ranks[1] - num_offset; n1 <= ranks[1] + num_offset; n1++)
 			{
-				for (n2 = ranks[2] - numfilter; n2 <= ranks[2] + numfilter; n2++)
+				for (n2 = ranks[2] - num_offset; n2 <= ranks[2] + num_offset; n2++)
 				{
-					for (n3 = ranks[3] - numfilter; n3 <= ranks[3] + numfilter; n3++)
+					for (n3 = ranks[3] - num_offset; n3 <= ranks[3] + num_offset; n3++)
 					{
-						for (n4 = ranks[4] - numfilter; n4 <= ranks[4] + numfilter; n4++)
+						for (n4 = ranks[4] - num_offset; n4 <= ranks[4] + num_offset; n4++)
 						{
-							for (n5 = ranks[5] - numfilter; n5 <= ranks[5] + numfilter; n5++)
+							for (n5 = ranks[5] - num_offset; n5 <= ranks[5] + num_offset; n5++)
 							{
-								for (n6 = ranks[6] - numfilter; n6 <= ranks[6] + numfilter; n6++)
+								for (n6 = ranks[6] - num_offset; n6 <= ranks[6] + num_offset; n6++)
 								{
-									for (n7 = ranks[7] - numfilter; n7 <= ranks[7] + numfilter; n7++)
+									for (n7 = ranks[7] - num_offset; n7 <= ranks[7] + num_offset; n7++)
 									{
 										combos_total++;
 										best_combos[combos_total, 1] = sortnums[n1, 1];

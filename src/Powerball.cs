@@ -779,16 +779,16 @@ namespace Lottery_C_Sharp
                     }
                 }
 
-                String m, dn, yd;
+                String month, day, year;
                 String s;
 
                 s = drawdate[k];
                 // Expects an 8-character yyyyMMdd date and rearranges it to MM/dd/yyyy, with the
                 // year first in the source. A shorter date throws.
-                yd = s.Substring(0, 4);
-                dn = s.Substring(4, 2);
-                m = s.Substring(6, 2);
-                drawdate[k] = dn + "/" + m + "/" + yd;
+                year = s.Substring(0, 4);
+                month = s.Substring(4, 2);
+                day = s.Substring(6, 2);
+                drawdate[k] = month + "/" + day + "/" + year;
             }
         }
         /// <summary>
@@ -822,7 +822,7 @@ namespace Lottery_C_Sharp
         { // update file
             String ms, ds, yds, numbers;
 
-            String m;
+            String date;
 
 
             Dialog6_pb_update f = new Dialog6_pb_update();
@@ -911,11 +911,11 @@ namespace Lottery_C_Sharp
                             nums[draws, 6] = Convert.ToInt32(n6);
                             xball[draws] = Convert.ToInt32(xb);
 
-                            m = ms + "/";
-                            m = m + ds + "/";
-                            m = m + yds;
+                            date = ms + "/";
+                            date = date + ds + "/";
+                            date = date + yds;
 
-                            drawdate[draws] = m;
+                            drawdate[draws] = date;
                             numbers = draws.ToString();
                             // Pads the draw number to a width of 4, matching printnums.
                             if (draws < 10)
@@ -2086,7 +2086,7 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                 Directory.CreateDirectory(appPathAll + "\\numbers");
             }
 
-            int w = 0;
+            int progress = 0;
 
             // Offsets run from 0 to 34, giving 35^6 ≈ 1.84 billion passes. Only the passes that
             // meet the caps below store a set.
@@ -2135,8 +2135,8 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                                         i = 0;
                                         
                                         i2++;
-                                        string filenamed = filename + i2.ToString() + ".txt";
-                                        path = appPathAll + "\\numbers\\" + filenamed;
+                                        string chunk_filename = filename + i2.ToString() + ".txt";
+                                        path = appPathAll + "\\numbers\\" + chunk_filename;
                                         all_combos_total = all_combos_total + combos_total;
                                         // Existing chunk files are kept. A rerun after an
                                         // interrupted one only writes the files that are missing.
@@ -2148,10 +2148,10 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
                                         }
 
                                         Application.DoEvents();
-                                        worker.ReportProgress(w++);
+                                        worker.ReportProgress(progress++);
 
 
-                                        combos_files[combos_files_total] = filenamed;
+                                        combos_files[combos_files_total] = chunk_filename;
                                         combos_files_total++;
                                         combos_total = 0;
                                     }
@@ -2165,8 +2165,8 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             // Flushes the final partial chunk. combos_files_total is not advanced afterwards, so
             // it ends as the exact file count.
             i2++;
-            string filenamede = filename + i2.ToString() + ".txt";
-            path = appPathAll + "\\numbers\\" + filenamede;
+            string last_chunk_filename = filename + i2.ToString() + ".txt";
+            path = appPathAll + "\\numbers\\" + last_chunk_filename;
             all_combos_total = all_combos_total + combos_total;
             if (!File.Exists(path))
             {
@@ -2174,8 +2174,8 @@ string line2 = "Make sure you save the results in a '.txt' file that begins\r\n"
             }
 
             Application.DoEvents();
-            worker.ReportProgress(w++);
-            combos_files[combos_files_total] = filenamede;
+            worker.ReportProgress(progress++);
+            combos_files[combos_files_total] = last_chunk_filename;
 
             // The index file is written last. combos_all_mod treats its presence as proof that
             // every chunk exists.
